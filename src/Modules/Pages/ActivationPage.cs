@@ -20,7 +20,7 @@ using Shared.Settings.Panels;
 using Shared.Constants.Libraries;
 using Shared.Settings.Libraries;
 using Plugin.Connectivity;
-using Shared.Settings.Libraries.Enumerables;
+using static Shared.Settings.Libraries.Enumerables;
 
 using Shared.Helpers;
 using Shared.Services.Logs;

@@ -8,7 +8,6 @@ using Shared.Services.WCF;
 using Shared.Settings.Libraries;
 using Shared.Settings.Panels;
 using Shared.Settings.Styles;
-using Shared.Settings.Styles.Colors;
 using Shared.Settings.Styles.Pages;
 using System;
 using Xamarin.Forms;
@@ -44,7 +43,7 @@ namespace Shared.Modules.Pages
                     TextColor = Color.Gray,
                     WidthRequest = Device.OnPlatform<int>(175, 250, 0),
                     FontFamily = Fonts.BaseLight,
-                    PlaceholderTextColor = Background.DarkGray,
+                    PlaceholderTextColor = Colors.Background.DarkGray,
                     BackgroundColor = Color.White,
                     FontSize = Sizes.Font.Base,
                     Alignment = TextAlignment.Center,
@@ -57,7 +56,7 @@ namespace Shared.Modules.Pages
                     TextColor = Color.Gray,
                     WidthRequest = Device.OnPlatform<int>(175, 250, 0),
                     FontFamily = Fonts.BaseLight,
-                    PlaceholderTextColor = Background.DarkGray,
+                    PlaceholderTextColor = Colors.Background.DarkGray,
                     BackgroundColor = Color.White,
                     FontSize = Sizes.Font.Base,
                     Alignment = TextAlignment.Center,
@@ -70,7 +69,7 @@ namespace Shared.Modules.Pages
                     TextColor = Color.Gray,
                     WidthRequest = Device.OnPlatform<int>(175, 250, 0),
                     FontFamily = Fonts.BaseLight,
-                    PlaceholderTextColor = Background.DarkGray,
+                    PlaceholderTextColor = Colors.Background.DarkGray,
                     BackgroundColor = Color.White,
                     FontSize = Sizes.Font.Base,
                     Alignment = TextAlignment.Center,
@@ -89,7 +88,7 @@ namespace Shared.Modules.Pages
                     Children =
                     {
                         txtOldPass,
-                        LayoutLine.borderX(Background.Accent, 1),
+                        LayoutLine.borderX(Colors.Background.Accent, 1),
                     }
                 };
                 newPassLayout = new StackLayout
@@ -103,7 +102,7 @@ namespace Shared.Modules.Pages
                     Children =
                     {
                         txtNewPass,
-                        LayoutLine.borderX(Background.Accent, 1),
+                        LayoutLine.borderX(Colors.Background.Accent, 1),
                     }
                 };
                 confirmPassLayout = new StackLayout
@@ -117,7 +116,7 @@ namespace Shared.Modules.Pages
                     Children =
                     {
                         txtConfirmPass,
-                        LayoutLine.borderX(Background.Accent, 1),
+                        LayoutLine.borderX(Colors.Background.Accent, 1),
                     }
                 };
                 allLayout = new StackLayout
@@ -152,7 +151,7 @@ namespace Shared.Modules.Pages
                     HeightRequest = 40,
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.End,
-                    BackgroundColor = Background.Dark,
+                    BackgroundColor = Colors.Background.Dark,
                     Children =
                     {
                         lbl_btnSubmit

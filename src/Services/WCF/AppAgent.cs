@@ -11,13 +11,14 @@ using Shared.ConnSQL;
 using Shared.Settings.Panels;
 using Shared.Settings.Libraries;
 using Shared.ConnSQL.Table;
+using AppShared1.Droid;
 
 namespace Shared.Services.WCF
 {
     public class AppAgent
     {
-        public static string pointAddress = "https://wcf.example/WCF_MFORCE/ExtractManager.svc";
-        public static string pointAddress2 = "https://wcf.example/WCF_MFORCE/AccessManager.svc";
+        public static string pointAddress = ServiceAddress.Of("https://wcf.example/WCF_MFORCE/ExtractManager.svc");
+        public static string pointAddress2 = ServiceAddress.Of("https://wcf.example/WCF_MFORCE/AccessManager.svc");
         public static string appKey = "";
 
         private static EndpointAddress endPoint = new EndpointAddress(pointAddress);

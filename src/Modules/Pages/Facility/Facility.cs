@@ -814,7 +814,7 @@ namespace Shared.Modules.Pages.Facility
                         contCategory = "16";
                         contType = "R";
                     }
-                    else if (categoryFacilityPicker.SelectedIndex == 4)
+                    else if (categoryFacilityPicker.SelectedIndex == 6)
                     {
                         contCategory = "";
                         contType = "T";

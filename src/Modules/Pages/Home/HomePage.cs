@@ -11,7 +11,7 @@ using Shared.Services.Logs;
 using Shared.Services.WCF;
 using Shared.Settings.Libraries;
 using Shared.Settings.Panels;
-using Shared.Settings.Styles;
+using Styles = Shared.Settings.Styles;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
 using System;
-using Shared.Settings.Styles;
+using Styles = Shared.Settings.Styles;
 using Xamarin.Forms;
 using Shared.Settings.Libraries;
 using Shared.Classes.Components;

@@ -10,9 +10,9 @@ using Shared.Modules.Base;
 using Shared.Services.Logs;
 using Shared.Services.WCF;
 using Shared.Settings.Libraries;
-using Shared.Settings.Libraries.Enumerables;
+using static Shared.Settings.Libraries.Enumerables;
 using Shared.Settings.Panels;
-using Shared.Settings.Styles;
+using Styles = Shared.Settings.Styles;
 using System.Threading.Tasks;
 using Xamarin.Forms.Xaml;
 using Shared.Classes.Dependencies.Interfaces;
@@ -799,7 +799,7 @@ namespace Shared.Modules.Pages.Premise
 
                 btnLicense_Clicked.Tapped += async (s, e) =>
                 {
-                    if (contTypeResult == Types.License && strLicenseNo.Contains("|"))
+                    if (contTypeResult != Types.Facility && strLicenseNo.Contains("|"))
                          await PopulateLicenseInfo();
                 };
 

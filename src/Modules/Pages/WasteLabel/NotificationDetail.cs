@@ -12,7 +12,7 @@ using Shared.Models.Info;
 using Shared.Settings.Libraries;
 using Shared.Settings;
 using Shared.Services;
-using Shared.Settings.Styles;
+using Styles = Shared.Settings.Styles;
 using Shared.Settings.Panels;
 using Shared.Services.Communication.Data;
 using Shared.Services.Communication;

@@ -18,12 +18,12 @@ namespace Shared.Modules.Pages.WasteLabel
     using Shared.Forms.Libraries;
     using Shared.Forms.Libraries.Base;
     using Shared.Forms.Settings.Styles;
-    using Shared.Forms.Settings.Styles.Pages;
+    using Shared.Settings.Styles.Pages;
     using Shared.Modules.Pages.Premise;
     using Shared.Services.Logs;
     using Shared.Services.WCF;
     using Shared.Settings.Libraries;
-    using Shared.Settings.Libraries.Enumerables;
+    using static Shared.Settings.Libraries.Enumerables;
     using Shared.Settings.Panels;
     using Shared.Settings.Styles;
 

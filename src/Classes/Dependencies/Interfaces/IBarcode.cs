@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace Shared.Classes.Dependencies.Interfaces
+{
+    public interface IBarcode
+    {
+        Task<string> Scan();
+    }
+}

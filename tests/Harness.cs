@@ -1,0 +1,148 @@
+// Test helpers: the server stand-in (one process on one port for the whole run, restarted for a
+// clean seed) and the app started through the launcher on the text screen with a fresh data folder.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Android;
+using Xunit;
+
+namespace Tests
+{
+    public static class Server
+    {
+        static Process process;
+        static readonly List<string> output = new List<string>();
+        public static readonly string Url = "http://127.0.0.1:" + FreePort();
+
+        static Server()
+        {
+            Environment.SetEnvironmentVariable("APP_SERVICE_URL", Url);
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => Stop();
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>The lines that the server printed since its start (kept activity logs, access requests).</summary>
+        public static string[] Output
+        {
+            get { lock (output) return output.ToArray(); }
+        }
+
+        public static void EnsureStarted()
+        {
+            if (process == null || process.HasExited)
+                Start();
+        }
+
+        /// <summary>Starts the server anew, so that it answers from the seed alone.</summary>
+        public static void Restart()
+        {
+            Stop();
+            Start();
+        }
+
+        static void Start()
+        {
+            string root = AppContext.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs", "Server")))
+                root = Path.GetDirectoryName(root);
+            string dll = Directory.GetFiles(Path.Combine(root, "stubs", "Server", "bin"), "Server.dll", SearchOption.AllDirectories).First();
+            lock (output) output.Clear();
+            var info = new ProcessStartInfo("dotnet", $"\"{dll}\" --urls {Url}") { RedirectStandardOutput = true, UseShellExecute = false };
+            process = Process.Start(info);
+            process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.Add(e.Data); };
+            process.BeginOutputReadLine();
+            var uri = new Uri(Url);
+            for (int i = 0; i < 300; i++)
+            {
+                try
+                {
+                    using (new TcpClient(uri.Host, uri.Port)) return;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            throw new Exception("the server stand-in did not start");
+        }
+
+        static void Stop()
+        {
+            if (process != null && !process.HasExited)
+            {
+                process.Kill();
+                process.WaitForExit();
+            }
+        }
+    }
+
+    /// <summary>The app on the text screen, as a person uses it.</summary>
+    public sealed class Phone : IDisposable
+    {
+        public readonly string DataDir;
+        public TextScreen Screen { get; private set; }
+
+        Phone(string dataDir)
+        {
+            DataDir = dataDir;
+        }
+
+        /// <summary>Starts the app through the launcher, with a new data folder unless one is given.</summary>
+        public static Phone Start(string dataDir = null)
+        {
+            Server.EnsureStarted();
+            dataDir = dataDir ?? Directory.CreateTempSubdirectory("phone").FullName;
+            Environment.SetEnvironmentVariable("APP_DATA_DIR", dataDir);
+            Android.Phone.NetworkOn = true;
+            Android.Phone.NextPicture = null;
+            var phone = new Phone(dataDir);
+            phone.Screen = TextScreen.Start(typeof(AppShared1.Droid.MainActivity).Assembly);
+            phone.Do("wait Login");
+            return phone;
+        }
+
+        /// <summary>Starts the app again on the same data folder.</summary>
+        public Phone Restart()
+        {
+            Screen.Stop();
+            return Start(DataDir);
+        }
+
+        /// <summary>Runs the commands; the screen after the last one.</summary>
+        public string Do(params string[] commands)
+        {
+            string text = Screen.Screen;
+            foreach (var command in commands)
+            {
+                text = Screen.Run(command);
+                Assert.False(text.StartsWith("timeout:") || text.StartsWith("not found:"), command + "\n" + text);
+            }
+            return text;
+        }
+
+        /// <summary>Logs in and answers the dialogs that come with it, until the Premise Search page shows.</summary>
+        public string LogIn(string user = "officer1", string password = "pass123")
+        {
+            Do("type Username = " + user, "type Password = " + password, "tap Login");
+            return Do("wait Premise Search");
+        }
+
+        public void Dispose()
+        {
+            Screen.Stop();
+        }
+    }
+}
