@@ -55,10 +55,15 @@ namespace Tests
 
         static void Start()
         {
-            string root = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "stubs", "Server")))
-                root = Path.GetDirectoryName(root);
-            string dll = Directory.GetFiles(Path.Combine(root, "stubs", "Server", "bin"), "Server.dll", SearchOption.AllDirectories).First();
+            // Built beside the tests: under --artifacts-path in bin/Server/<config>, else in stubs/Server/bin.
+            string dll = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "Server", "debug", "Server.dll"));
+            if (!File.Exists(dll))
+            {
+                string root = AppContext.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(root, "stubs", "Server")))
+                    root = Path.GetDirectoryName(root);
+                dll = Directory.GetFiles(Path.Combine(root, "stubs", "Server", "bin"), "Server.dll", SearchOption.AllDirectories).First();
+            }
             lock (output) output.Clear();
             var info = new ProcessStartInfo("dotnet", $"\"{dll}\" --urls {Url}") { RedirectStandardOutput = true, UseShellExecute = false };
             process = Process.Start(info);
@@ -136,8 +141,10 @@ namespace Tests
         /// <summary>Logs in and answers the dialogs that come with it, until the Premise Search page shows.</summary>
         public string LogIn(string user = "officer1", string password = "pass123")
         {
-            Do("type Username = " + user, "type Password = " + password, "tap Login");
-            return Do("wait Premise Search");
+            Do("type Username = " + user, "type Password = " + password, "tap Login", "wait Premise Search");
+            if (Screen.Screen.Contains("!! Download Succeed"))
+                Do("tap OK");
+            return Screen.Screen;
         }
 
         public void Dispose()
