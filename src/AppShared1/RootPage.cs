@@ -84,7 +84,7 @@ namespace AppShared1
 
 
                     mainDrawer.profileName.Text = profileName;
-                    mainDrawer.stateName.Text += App.cachedAccessCredential.StateDesc.ToUpper();
+                    mainDrawer.stateName.Text = App.cachedAccessCredential.StateDesc.ToUpper();
                 }
 
                 MessagingCenter.Subscribe<ParamPasser>(this, "User", param =>
@@ -106,7 +106,7 @@ namespace AppShared1
 
                         mainDrawer.profileName.Text = profileName;
 
-                        mainDrawer.stateName.Text += temp[1].ToString().ToUpper();
+                        mainDrawer.stateName.Text = temp[1].ToString().ToUpper();
 
                     }
 

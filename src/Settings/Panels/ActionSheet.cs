@@ -13,7 +13,7 @@ namespace Shared.Settings.Panels
     {
         public static Task<string> Display(string title, params string[] options)
         {
-            return MainThread.Run(() => UserDialogs.Instance.ActionSheetAsync(title, Libraries.Strings.Cancel, null, null, options));
+            return UserDialogs.Instance.ActionSheetAsync(title, Libraries.Strings.Cancel, null, null, options);
         }
     }
 }

@@ -14,13 +14,15 @@ namespace Shared.Settings.Panels
         public static Task<bool> Display(string message, string title, string accept = "OK", string cancel = null)
         {
             if (cancel != null)
-                return MainThread.Run(() => UserDialogs.Instance.ConfirmAsync(message, title, accept, cancel));
+                return UserDialogs.Instance.ConfirmAsync(message, title, accept, cancel);
 
-            return MainThread.Run(async () =>
-            {
-                await UserDialogs.Instance.AlertAsync(message, title, accept);
-                return true;
-            });
+            return Dismissed(UserDialogs.Instance.AlertAsync(message, title, accept));
+        }
+
+        static async Task<bool> Dismissed(Task alert)
+        {
+            await alert;
+            return true;
         }
     }
 }

@@ -12,13 +12,10 @@ namespace Shared.Settings.Panels
     {
         public static void Show(bool show = true)
         {
-            MainThread.Run(() =>
-            {
-                if (show)
-                    UserDialogs.Instance.ShowLoading();
-                else
-                    UserDialogs.Instance.HideLoading();
-            });
+            if (show)
+                UserDialogs.Instance.ShowLoading();
+            else
+                UserDialogs.Instance.HideLoading();
         }
     }
 }

@@ -36,8 +36,9 @@ namespace Shared.Modules.Pages.Drawer
                     VerticalOptions = LayoutOptions.Start
                 };
 
-                stateName = new StateLabel
+                stateName = new cxLabel
                 {
+                    Text = "",
                     FontFamily = Fonts.BaseLight,
                     FontSize = Sizes.Font.DrawerTitle,
                     TextColor = Color.White,
@@ -52,7 +53,18 @@ namespace Shared.Modules.Pages.Drawer
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.Start,
                     BackgroundColor = Colors.Background.Accent,
-                    Children = { profileName, stateName }
+                    Children = {
+                        profileName,
+                        new StackLayout
+                        {
+                            Orientation = StackOrientation.Horizontal,
+                            Spacing = 0,
+                            Children = {
+                                new cxLabel { Text = "STATE : ", FontFamily = Fonts.BaseLight, FontSize = Sizes.Font.DrawerTitle, TextColor = Color.White },
+                                stateName
+                            }
+                        }
+                    }
                 };
 
                 Menu = new DataList(typeof(DataTemplates.Drawer.MainDrawer))
@@ -97,42 +109,6 @@ namespace Shared.Modules.Pages.Drawer
             catch (Exception ex)
             {
                 Insights.Send("Layout", ex);
-            }
-        }
-
-        /// <summary>
-        /// The state line, "STATE : " and the state. RootPage appends the state to the text each time
-        /// it shows the profile (at every appearance and after each login), so this label keeps only
-        /// what the latest append added after its prefix instead of a growing list of states.
-        /// </summary>
-        class StateLabel : cxLabel
-        {
-            const string Prefix = "STATE : ";
-            string shown;
-
-            public StateLabel()
-            {
-                Text = Prefix;
-            }
-
-            protected override void OnPropertyChanged(string propertyName = null)
-            {
-                base.OnPropertyChanged(propertyName);
-
-                if (propertyName != TextProperty.PropertyName || Text == shown)
-                    return;
-
-                string text = Text ?? "";
-                string state;
-                if (shown != null && text.StartsWith(shown, StringComparison.Ordinal))
-                    state = text.Substring(shown.Length);
-                else if (text.StartsWith(Prefix, StringComparison.Ordinal))
-                    state = text.Substring(Prefix.Length);
-                else
-                    state = text;
-
-                shown = Prefix + state;
-                Text = shown;
             }
         }
     }
