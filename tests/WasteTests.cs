@@ -11,20 +11,36 @@ namespace Tests
         const string InvalidBarcode = "!! Invalid Barcode: The barcode could not be read or is not a valid label.";
         static readonly string Pictures = Directory.CreateTempSubdirectory("codes").FullName;
 
-        /// <summary>A picture of the code, as the camera would see it; a blank picture without text.</summary>
+        /// <summary>A picture of the code, as the camera would see it.</summary>
         static string Picture(string text, BarcodeFormat format = BarcodeFormat.QR_CODE)
         {
+            var matrix = new MultiFormatWriter().encode(text, format, 600, format == BarcodeFormat.QR_CODE ? 600 : 200);
+            var bitmap = Blank(matrix.Width, matrix.Height);
+            for (int y = 0; y < matrix.Height; y++)
+                for (int x = 0; x < matrix.Width; x++)
+                    if (matrix[x, y]) bitmap.SetPixel(x, y, SKColors.Black);
+            return Save(bitmap);
+        }
+
+        /// <summary>A picture with no code on it.</summary>
+        static string NoCode()
+        {
+            return Save(Blank(400, 400));
+        }
+
+        static SKBitmap Blank(int width, int height)
+        {
+            var bitmap = new SKBitmap(width, height);
+            bitmap.Erase(SKColors.White);
+            return bitmap;
+        }
+
+        static string Save(SKBitmap bitmap)
+        {
             string file = Path.Combine(Pictures, Path.GetRandomFileName() + ".png");
-            var matrix = text == null ? null : new MultiFormatWriter().encode(text, format, 600, format == BarcodeFormat.QR_CODE ? 600 : 200);
-            using (var bitmap = new SKBitmap(matrix?.Width ?? 400, matrix?.Height ?? 400))
-            {
-                bitmap.Erase(SKColors.White);
-                for (int y = 0; y < (matrix?.Height ?? 0); y++)
-                    for (int x = 0; x < matrix.Width; x++)
-                        if (matrix[x, y]) bitmap.SetPixel(x, y, SKColors.Black);
-                using (var stream = File.Create(file))
-                    bitmap.Encode(stream, SKEncodedImageFormat.Png, 100);
-            }
+            using (bitmap)
+            using (var stream = File.Create(file))
+                bitmap.Encode(stream, SKEncodedImageFormat.Png, 100);
             return file;
         }
 
@@ -88,12 +104,12 @@ namespace Tests
             {
                 Assert.Contains(InvalidBarcode + " [OK]", phone.Do("tap ic_Scan", "scan " + Picture("20261114|CN2611-000123|MUTIARA")));
                 Assert.Contains(InvalidBarcode + " [Retry/Cancel]", phone.Do("tap OK", "tap ic_Scan", "scan " + Picture("CN2611-000123")));
-                Assert.Contains(InvalidBarcode + " [Retry/Cancel]", phone.Do("tap Retry", "scan " + Picture(null)));
+                Assert.Contains(InvalidBarcode + " [Retry/Cancel]", phone.Do("tap Retry", "scan " + NoCode()));
 
                 string screen = phone.Do("tap Retry", "scan " + Picture(Consignment));
                 Assert.Contains("CN No :\nCN2611-000123", screen);
 
-                screen = phone.Do("tap ic_Scan", "scan " + Picture(null), "tap Cancel");
+                screen = phone.Do("tap ic_Scan", "scan " + NoCode(), "tap Cancel");
                 Assert.DoesNotContain("!!", screen);
                 Assert.Contains("CN No :\nCN2611-000123", screen);
             }
@@ -150,7 +166,7 @@ namespace Tests
             {
                 Assert.Contains(InvalidBarcode + " [OK]", phone.Do("tap ic_ScanLabel", "scan " + Picture("SW305-LIQUID-DRUM", BarcodeFormat.CODE_128)));
                 Assert.Contains(InvalidBarcode + " [Retry/Cancel]", phone.Do("tap OK", "tap ic_ScanLabel", "scan " + Picture("SW305|LIQUID")));
-                Assert.Contains(InvalidBarcode + " [Retry/Cancel]", phone.Do("tap Retry", "scan " + Picture(null)));
+                Assert.Contains(InvalidBarcode + " [Retry/Cancel]", phone.Do("tap Retry", "scan " + NoCode()));
 
                 string screen = phone.Do("tap Cancel");
                 Assert.DoesNotContain("(loading)", screen);
