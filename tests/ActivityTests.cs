@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using AppShared1;
 using Shared.Classes.Connection;
 using Shared.Services.Logs;
@@ -34,14 +35,31 @@ namespace Tests
                     "back", "menu", "tap Waste Label", "tap ic_ScanLabel");
                 Assert.DoesNotContain(Server.Output, x => x.Contains("search premise offline"));
 
-                using (var again = phone.Restart())
+                using (var again = phone.Restart("Premise Search"))
                 {
-                    Assert.Equal("activity-log\tofficer1\t356938035643809\t0\t0",
-                        string.Join("\t", LogReachingServer("search premise offline : HIJAU").Split('\t').Take(5)));
+                    Assert.StartsWith("activity-log\tofficer1\t356938035643809\t0\t0\t", LogReachingServer("search premise offline : HIJAU"));
                     LogReachingServer("scan waste label");
                     for (int i = 0; i < 50 && App.Database.GetActivityLogs().Count > 0; i++)
                         Thread.Sleep(100);
                     Assert.Empty(App.Database.GetActivityLogs());
+                }
+            }
+        }
+
+        [Fact]
+        public void LogsThatTheServiceRefusesStayOnThePhone()
+        {
+            Server.Restart();
+            using (var phone = Phone.Start())
+            {
+                phone.LogIn();
+                phone.Do("offline", "tap OK", "type Premise Name = HIJAU", "tap Search", "wait HIJAU RECOVERY");
+                Server.Restart();
+
+                using (var again = phone.Restart("Request Timed Out"))
+                {
+                    again.Do("tap Cancel");
+                    Assert.Equal("search premise offline : HIJAU", App.Database.GetActivityLogs().Single().Remark);
                 }
             }
         }
@@ -83,7 +101,7 @@ namespace Tests
                 Assert.Contains("platform = Android", report);
                 Assert.Contains("os Version = REL 29(10)", report);
                 string errorLog = Path.Combine(phone.DataDir, "MFORCE_ERROR_LOG.txt");
-                for (int i = 0; i < 50 && !File.Exists(errorLog); i++)
+                for (int i = 0; i < 50 && !(File.Exists(errorLog) && new FileInfo(errorLog).Length > 0); i++)
                     Thread.Sleep(100);
                 Assert.StartsWith("Search : System.InvalidOperationException: the list broke", File.ReadAllText(errorLog));
             }
@@ -102,16 +120,16 @@ namespace Tests
         }
 
         [Fact]
-        public void LosingTheNetworkShowsTheConnectionLostAlert()
+        public async Task LosingTheNetworkShowsTheConnectionLostAlert()
         {
             using (var phone = Phone.Start())
             {
                 phone.LogIn();
                 string screen = phone.Do("offline");
                 Assert.Single(screen.Split('\n'), x => x.StartsWith("!! Connection lost: Please ensure that you have network connectivity and try again. [OK]"));
-                Assert.True(Connectivity.CheckServiceReachable().Result == false);
+                Assert.False(await Connectivity.CheckServiceReachable());
                 phone.Do("tap OK", "online");
-                Assert.True(Connectivity.CheckServiceReachable().Result);
+                Assert.True(await Connectivity.CheckServiceReachable());
             }
         }
 

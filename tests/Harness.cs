@@ -105,8 +105,9 @@ namespace Tests
             DataDir = dataDir;
         }
 
-        /// <summary>Starts the app through the launcher, with a new data folder unless one is given.</summary>
-        public static Phone Start(string dataDir = null)
+        /// <summary>Starts the app through the launcher, with a new data folder unless one is given, and
+        /// waits until it shows the text (the login, unless a user is still logged in on the data folder).</summary>
+        public static Phone Start(string dataDir = null, string shows = "Login")
         {
             Server.EnsureStarted();
             dataDir = dataDir ?? Directory.CreateTempSubdirectory("phone").FullName;
@@ -115,15 +116,15 @@ namespace Tests
             Android.Phone.NextPicture = null;
             var phone = new Phone(dataDir);
             phone.Screen = TextScreen.Start(typeof(AppShared1.Droid.MainActivity).Assembly);
-            phone.Do("wait Login");
+            phone.Do("wait " + shows);
             return phone;
         }
 
         /// <summary>Starts the app again on the same data folder.</summary>
-        public Phone Restart()
+        public Phone Restart(string shows = "Login")
         {
             Screen.Stop();
-            return Start(DataDir);
+            return Start(DataDir, shows);
         }
 
         /// <summary>Runs the commands; the screen after the last one.</summary>

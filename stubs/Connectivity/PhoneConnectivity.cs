@@ -13,7 +13,7 @@ namespace Plugin.Connectivity
         public PhoneConnectivity()
         {
             Android.Phone.NetworkChanged += on =>
-                ConnectivityChanged?.Invoke(this, new ConnectivityChangedEventArgs { IsConnected = on });
+                changed?.Invoke(this, new ConnectivityChangedEventArgs { IsConnected = on });
         }
 
         public bool IsConnected
@@ -21,7 +21,24 @@ namespace Plugin.Connectivity
             get { return Android.Phone.NetworkOn; }
         }
 
-        public event ConnectivityChangedEventHandler ConnectivityChanged;
+        ConnectivityChangedEventHandler changed;
+        Android.Launcher run;
+
+        /// <summary>The handlers of the app run that added them: a new run starts without the handlers
+        /// of the one before, as a new process of the app would.</summary>
+        public event ConnectivityChangedEventHandler ConnectivityChanged
+        {
+            add
+            {
+                if (run != Android.Launcher.Current)
+                {
+                    run = Android.Launcher.Current;
+                    changed = null;
+                }
+                changed += value;
+            }
+            remove { changed -= value; }
+        }
 
         public async Task<bool> IsReachable(string host, int msTimeout = 5000)
         {
