@@ -198,6 +198,7 @@ namespace Shared.Modules.Pages.Premise
         {
             try
             {
+                OnAppearing();
                 countID = contCompany.Count(n => n.ID == company.ID);
 
                 if (company.ID != null && company.ID != "" && company.ID.Length > 1)
