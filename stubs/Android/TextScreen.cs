@@ -135,12 +135,15 @@ namespace Android
             }
         }
 
-        // `<verb> <name> = <value>`: the action that make gives for the T on the screen named name.
+        // `<verb> <name> = <value>`: the action that make gives for the T on the screen named name; an
+        // empty name is the first T without a name (an editor without a placeholder: `type  = <text>`).
         static Action Set<T>(Drawing drawing, string rest, Func<T, string, Action> make) where T : class
         {
             var equals = rest.IndexOf('=');
             if (equals < 0) return null;
-            var thing = Match(drawing.Spots.Where(s => s.Thing is T), rest.Substring(0, equals).Trim())?.Thing as T;
+            var name = rest.Substring(0, equals).Trim();
+            var spots = drawing.Spots.Where(s => s.Thing is T);
+            var thing = (name.Length == 0 ? spots.FirstOrDefault(s => string.IsNullOrEmpty(s.Names[0])) : Match(spots, name))?.Thing as T;
             return thing == null ? null : make(thing, rest.Substring(equals + 1).Trim());
         }
 

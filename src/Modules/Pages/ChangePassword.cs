@@ -191,7 +191,7 @@ namespace Shared.Modules.Pages
 
                         if (txtOldPass.Text == cachedAccessCredential.Password)
                         {
-                            if (txtNewPass.Text != "" && txtConfirmPass.Text != "")
+                            if (!string.IsNullOrEmpty(txtNewPass.Text) && !string.IsNullOrEmpty(txtConfirmPass.Text))
                             {
                                 if (txtNewPass.Text == txtConfirmPass.Text)
                                 {
