@@ -45,7 +45,7 @@ namespace Shared.Modules.Pages.Facility
         List<Container_LicenseCategory> listLC = new List<Container_LicenseCategory>();
 
         string contSignature, contAppKey, contStateCode, contCityCode, contAreaCode, contWasteCode, contTypeOfLicense, contLicenseCategory, contCategory, contType;
-        Container_Transaction[] transaction;
+        Container_Transaction[] transaction, transactionArea;
         IFormatProvider provider = CultureInfo.InvariantCulture;
 
         List<FACILITY> contFacilityOffline = new List<FACILITY>();
@@ -856,7 +856,7 @@ namespace Shared.Modules.Pages.Facility
                     try {
                         if (areaPicker.SelectedIndex > -1)
                         {
-                            contAreaCode = transaction[areaPicker.SelectedIndex].AreaCode.ToString();
+                            contAreaCode = transactionArea[areaPicker.SelectedIndex].AreaCode.ToString();
                         }
                     }
 
@@ -1022,7 +1022,7 @@ namespace Shared.Modules.Pages.Facility
                     //Popup
                     PopUpBase.ShowPopup(roundPopup);
 
-                    if (App.Database.DeleteFromLocalDB(Enumerables.InsertOfflineDB.Premise, contCompany).Result)
+                    if (App.Database.DeleteFromLocalDB(Enumerables.InsertOfflineDB.Facility, contCompany).Result)
                     {
                         foreach (container_company item in contCompany)
                         {
@@ -1281,7 +1281,7 @@ namespace Shared.Modules.Pages.Facility
                 var result = contArea;
                 if (result != null && result.Length > 0)
                 {
-                    transaction = result;
+                    transactionArea = result;
                     areaPicker.Items.Clear();
 
                     foreach (var s in result)
