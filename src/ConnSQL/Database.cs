@@ -95,11 +95,18 @@ namespace Shared.ConnSQL
         public void InsertToLocalDB(Enumerables.InsertOfflineDB target, string id, string name, string address, string licenseNo, string typeOfLicense,
             string wasteGroup, string telNo, string faxNo, string expiredDate, string postalCode, string state)
         {
-            object row;
-            if (target == Enumerables.InsertOfflineDB.Premise)
-                row = new PREMISE { ID = id, Name = name, Address = address, LicenseNo = licenseNo, TypeOfLicense = typeOfLicense, WasteGroup = wasteGroup, TelNo = telNo, FaxNo = faxNo, ExpiredDate = expiredDate, PostalCode = postalCode, State = state };
-            else
-                row = new FACILITY { ID = id, Name = name, Address = address, LicenseNo = licenseNo, TypeOfLicense = typeOfLicense, WasteGroup = wasteGroup, TelNo = telNo, FaxNo = faxNo, ExpiredDate = expiredDate, PostalCode = postalCode, State = state };
+            PREMISE row = target == Enumerables.InsertOfflineDB.Premise ? new PREMISE() : new FACILITY();
+            row.ID = id;
+            row.Name = name;
+            row.Address = address;
+            row.LicenseNo = licenseNo;
+            row.TypeOfLicense = typeOfLicense;
+            row.WasteGroup = wasteGroup;
+            row.TelNo = telNo;
+            row.FaxNo = faxNo;
+            row.ExpiredDate = expiredDate;
+            row.PostalCode = postalCode;
+            row.State = state;
             lock (locker)
                 database.Insert(row);
         }
