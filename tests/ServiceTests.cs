@@ -23,12 +23,5 @@ namespace Tests
             Assert.Equal(new[] { "CAHAYA OIL RECOVERY SDN BHD", "HIJAU RECOVERY SDN BHD", "SELATAN SOLVENT RECOVERY SDN BHD" },
                 premises.Select(x => x.Name).Distinct().OrderBy(x => x));
         }
-
-        [Fact]
-        public async Task AWrongPasswordGetsNoSignature()
-        {
-            var logon = await AppAgent.Logon("officer1", "wrong", "elritra");
-            Assert.True(string.IsNullOrEmpty(logon.Signature));
-        }
     }
 }

@@ -1,3 +1,4 @@
+// Server stand-in for the app's two SOAP services: the service contracts (see below).
 using System.ServiceModel;
 using Account.Services.Logon_Service;
 using AppShared1.Droid;

@@ -1,7 +1,7 @@
+// The stand-in for the app's two SOAP services, on 127.0.0.1 (the port from --urls).
 using Server;
 using SoapCore;
 
-// The stand-in for the app's two SOAP services, on 127.0.0.1 (the port from --urls).
 var builder = WebApplication.CreateBuilder(args);
 if (string.IsNullOrEmpty(builder.Configuration["urls"]))
     builder.WebHost.UseUrls("http://127.0.0.1:5123");

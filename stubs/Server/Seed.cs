@@ -1,3 +1,4 @@
+// Server stand-in for the app's two SOAP services: the seed data it answers from (seed.json).
 using System.Text.Json;
 
 namespace Server;

@@ -1,3 +1,5 @@
+// Server stand-in for the app's two SOAP services: AccessManager and ExtractManager, answering
+// from the seed and the request, and keeping what the app changes for the run.
 using System.Collections.Concurrent;
 using System.Globalization;
 using System.Security.Cryptography;
