@@ -142,6 +142,41 @@ namespace Shared.Modules.Pages
             };
         }
 
+        /// <summary>The page's content: the header, and under it the groups of rows in a scroll view.</summary>
+        public static StackLayout Content(View header, params View[] groups)
+        {
+            var body = new StackLayout()
+            {
+                Spacing = 0,
+                Padding = new Thickness(0, 0, 0, 0),
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                VerticalOptions = LayoutOptions.FillAndExpand,
+                BackgroundColor = Color.White
+            };
+            foreach (var group in groups)
+                body.Children.Add(group);
+
+            return new StackLayout()
+            {
+                Spacing = 0,
+                Padding = new Thickness(0, 0, 0, 0),
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                VerticalOptions = LayoutOptions.FillAndExpand,
+                BackgroundColor = Color.White,
+                Children = {
+                    header,
+                    new ScrollView()
+                    {
+                        Padding = new Thickness(0, 0, 0, 0),
+                        HorizontalOptions = LayoutOptions.FillAndExpand,
+                        VerticalOptions = LayoutOptions.FillAndExpand,
+                        BackgroundColor = Color.White,
+                        Content = body
+                    }
+                }
+            };
+        }
+
         public static View Line()
         {
             return Styles.Pages.LayoutLine.borderX(Styles.Colors.Background.Accent, 1);

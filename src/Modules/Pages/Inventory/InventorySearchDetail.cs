@@ -29,7 +29,6 @@ namespace Shared.Modules.Pages.Inventory
         private StackLayout headerLayout;
         private StackLayout transactionLayout;
         private StackLayout summaryLayout;
-        private ScrollView scroll;
         #endregion
 
         public InventorySearchDetail(string signature, string appKey, string companyName, string premiseID, string transType,
@@ -89,38 +88,7 @@ namespace Shared.Modules.Pages.Inventory
                     BackgroundColor = Color.White
                 };
 
-                scroll = new ScrollView()
-                {
-                    Padding = new Thickness(0, 0, 0, 0),
-                    HorizontalOptions = LayoutOptions.FillAndExpand,
-                    VerticalOptions = LayoutOptions.FillAndExpand,
-                    BackgroundColor = Color.White,
-                    Content = new StackLayout()
-                    {
-                        Spacing = 0,
-                        Padding = new Thickness(0, 0, 0, 0),
-                        HorizontalOptions = LayoutOptions.FillAndExpand,
-                        VerticalOptions = LayoutOptions.FillAndExpand,
-                        BackgroundColor = Color.White,
-                        Children = {
-                            transactionLayout,
-                            summaryLayout
-                        }
-                    }
-                };
-
-                Content = new StackLayout()
-                {
-                    Spacing = 0,
-                    Padding = new Thickness(0, 0, 0, 0),
-                    HorizontalOptions = LayoutOptions.FillAndExpand,
-                    VerticalOptions = LayoutOptions.FillAndExpand,
-                    BackgroundColor = Color.White,
-                    Children = {
-                        headerLayout,
-                        scroll
-                    }
-                };
+                Content = DetailLayout.Content(headerLayout, transactionLayout, summaryLayout);
             }
             catch (Exception ex)
             {
@@ -190,24 +158,6 @@ namespace Shared.Modules.Pages.Inventory
             catch (Exception ex)
             {
                 Insights.Send("OnAppearing", ex);
-            }
-        }
-
-        protected override bool OnBackButtonPressed()
-        {
-            PromptBack();
-            return true;
-        }
-
-        async void PromptBack()
-        {
-            try
-            {
-                await Navigation.PopAsync(true);
-            }
-            catch (Exception ex)
-            {
-                Insights.Send("PromptBack", ex);
             }
         }
         #endregion

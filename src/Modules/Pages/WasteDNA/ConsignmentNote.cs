@@ -12,7 +12,6 @@ namespace Shared.Modules.Pages.WasteDNA
     {
         private StackLayout headerLayout;
         private StackLayout allLayout;
-        private ScrollView scroll;
 
         public ConsignmentNote(string cnNo, string generatorName, string transType, string serialNo, string refNo, string date,
                             string totalQty, string locationDetail, string address, string state, string country, string pic,
@@ -65,49 +64,11 @@ namespace Shared.Modules.Pages.WasteDNA
                     }
                 };
 
-                scroll = new ScrollView()
-                {
-                    Padding = new Thickness(0, 0, 0, 0),
-                    HorizontalOptions = LayoutOptions.FillAndExpand,
-                    VerticalOptions = LayoutOptions.FillAndExpand,
-                    BackgroundColor = Color.White,
-                    Content = allLayout
-                };
-
-                Content = new StackLayout()
-                {
-                    Spacing = 0,
-                    Padding = new Thickness(0, 0, 0, 0),
-                    HorizontalOptions = LayoutOptions.FillAndExpand,
-                    VerticalOptions = LayoutOptions.FillAndExpand,
-                    BackgroundColor = Color.White,
-                    Children = {
-                        headerLayout,
-                        scroll
-                    }
-                };
+                Content = DetailLayout.Content(headerLayout, allLayout);
             }
             catch (Exception ex)
             {
                 Insights.Send("Layout", ex);
-            }
-        }
-
-        protected override bool OnBackButtonPressed()
-        {
-            PromptBack();
-            return true;
-        }
-
-        async void PromptBack()
-        {
-            try
-            {
-                await Navigation.PopAsync(true);
-            }
-            catch (Exception ex)
-            {
-                Insights.Send("PromptBack", ex);
             }
         }
     }
