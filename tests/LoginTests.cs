@@ -64,15 +64,27 @@ namespace Tests
         [Fact]
         public void WithoutNetworkAnOfficerWhoLoggedInOnlineBeforeLogsInWithHerPassword()
         {
-            using (var phone = Phone.Start())
+            System.Environment.SetEnvironmentVariable("DEVICE_LOCATION", "1.4927,103.7414");
+            try
             {
-                phone.LogIn();
-                phone.Do(LogOut.Split('|'));
-                phone.Do("offline", "tap OK", "type Username = officer1", "type Password = wrong", "tap Login", "wait Login Failed");
-                Assert.Contains("!! Login Failed: Invalid username or password. [OK]", phone.Screen.Screen);
-                phone.Do("tap OK", "type Username = officer1", "type Password = pass123", "tap Login", "wait Premise Search");
-                Assert.Contains("SELANGOR", phone.Do("menu"));
-                Assert.Contains(AppShared1.App.Database.GetActivityLogs(), log => log.UserID == "officer1" && log.DeviceID == "356938035643809" && log.Remark.StartsWith("Login using"));
+                using (var first = Phone.Start())
+                {
+                    first.LogIn();
+                    first.Do(LogOut.Split('|'));
+                    using (var phone = first.Restart())
+                    {
+                        phone.Do("offline", "tap OK", "type Username = officer1", "type Password = wrong", "tap Login", "wait Login Failed");
+                        Assert.Contains("!! Login Failed: Invalid username or password. [OK]", phone.Screen.Screen);
+                        phone.Do("tap OK", "type Username = officer1", "type Password = pass123", "tap Login", "wait Premise Search");
+                        Assert.Contains("SELANGOR", phone.Do("menu"));
+                        Assert.Contains(AppShared1.App.Database.GetActivityLogs(), log => log.UserID == "officer1" && log.DeviceID == "356938035643809"
+                            && (log.Latitude, log.Longitude) == ("1.4927", "103.7414") && log.Remark.StartsWith("Login using"));
+                    }
+                }
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("DEVICE_LOCATION", null);
             }
         }
 

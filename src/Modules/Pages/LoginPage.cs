@@ -360,6 +360,10 @@ namespace Shared.Modules.Pages
 							DateTime.Now.ToString("dd/MM/yyyy"), 
 							contLoginOffline.Nickname));
 
+						if(AppShared1.App.cachedLocation != null){
+							latitude = AppShared1.App.cachedLocation.Latitude.ToString ();
+							longitude = AppShared1.App.cachedLocation.Longitude.ToString ();
+						}
 						App.Database.SaveActivityLog(txtUsername.Text.Trim (), DateTime.Now, IMEI, latitude, longitude, log);
 						LoadingPanel.Show(false);
 						await Navigation.PopModalAsync(true);	
