@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using AppShared1;
-using Shared.Classes.Cache;
+using Shared.Settings.Libraries;
 using Shared.Classes.Components.ActivityLog;
 using Xunit;
 
@@ -112,26 +112,24 @@ namespace Tests
                 Assert.Equal(new[] { "LT1003 | T | HIJAU RECOVERY SDN BHD" }, Rows(screen));
                 Assert.StartsWith("== HIJAU RECOVERY SDN BHD ==", phone.Do("tap LT1003"));
 
-                screen = phone.Do("back", "back", "type License No = LR2001", "tap Search", "wait No Record");
-                Assert.Contains("!! No Record: No record was found for your search. [OK]", screen);
+                screen = phone.Do("back", "back", "type License No = ", "type Premise Name = sinar", "tap Search", "wait LR2001");
+                Assert.Equal(new[] { "LR2001 | R | SINAR METAL RECYCLING SDN BHD" }, Rows(screen));
             }
         }
 
         [Fact]
-        public async Task CheckForUpdateOnPremiseSearchReplacesTheChangedPremisesAndSaysWhenNothingIsNew()
+        public async Task CheckForUpdateOnPremiseSearchReplacesThePremisesOfTheStateAndBringsBackARemovedOne()
         {
             using (var phone = Phone.Start())
             {
                 phone.LogIn();
                 SyncedLongAgo();
+                await App.Database.DeleteFromLocalDB(Enumerables.InsertOfflineDB.Premise, new[] { new container_company { ID = "200301023456" } });
+                Assert.Empty(App.Database.SearchPremiseOffline("200301023456", ""));
                 phone.Do("tap Check For Update", "wait Update Success");
                 Assert.False(OfflineRecords.CheckLastSync("officer1"));
                 Assert.Equal(3, App.Database.SearchPremiseOffline("199801012345", "").Count());
-
-                var credential = await cxCache.AccessCredential.Collect();
-                credential.LastLogin = DateTime.Today.AddDays(1).ToString("dd/MM/yyyy");
-                await cxCache.AccessCredential.Store(credential);
-                Assert.Contains("!! Records Update: No records to update. [OK]", phone.Do("tap OK", "tap Check For Update"));
+                Assert.Single(App.Database.SearchPremiseOffline("200301023456", ""));
             }
         }
 

@@ -54,8 +54,6 @@ public class Seed
         public string PIC { get; set; }
         public string LocID { get; set; }
         public string Country { get; set; }
-        /// <summary>Days before today that the premise's record last changed (GetUpdateData).</summary>
-        public int ChangedDaysAgo { get; set; }
         public List<Licence> Licences { get; set; }
     }
 

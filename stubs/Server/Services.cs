@@ -237,14 +237,11 @@ public class ExtractManager : IExtractManager
                 select Row(p, l)).ToArray();
     }
 
-    /// <summary>Premises of the state whose record changed on or after LogDate (all of them without a date).</summary>
+    /// <summary>The premises of the state as they stand on the day that the app sends (LogDate).</summary>
     public container_company[] GetUpdateData(Container ContUser)
     {
         store.Verify(ContUser.Signature);
-        DateTime? since = Match.Day(ContUser.LogDate, string.IsNullOrEmpty(ContUser.DateTimeFormat) ? "dd/MM/yyyy" : ContUser.DateTimeFormat);
-        return Seed.Premises
-            .Where(p => Match.In(p.StateCode, ContUser.StateCode) && (since == null || DateTime.Today.AddDays(-p.ChangedDaysAgo) >= since))
-            .SelectMany(Rows).ToArray();
+        return Seed.Premises.Where(p => Match.In(p.StateCode, ContUser.StateCode)).SelectMany(Rows).ToArray();
     }
 
     public container_company[] GetNotification(Container ContUser)
