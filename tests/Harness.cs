@@ -1,5 +1,6 @@
 // Test helpers: the server stand-in (one process on one port for the whole run, restarted for a
-// clean seed) and the app started through the launcher on the text screen with a fresh data folder.
+// clean seed with a fresh state file, or on the same state file) and the app started through the
+// launcher on the text screen with a fresh data folder.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -16,6 +17,7 @@ namespace Tests
     public static class Server
     {
         static Process process;
+        static string statePath;
         static readonly List<string> output = new List<string>();
         public static readonly string Url = "http://127.0.0.1:" + FreePort();
 
@@ -46,15 +48,18 @@ namespace Tests
                 Start();
         }
 
-        /// <summary>Starts the server anew, so that it answers from the seed alone.</summary>
-        public static void Restart()
+        /// <summary>Starts the server anew, so that it answers from the seed alone, or from the seed and
+        /// what the app changed before (the state file that the server wrote) when keepState is set.</summary>
+        public static void Restart(bool keepState = false)
         {
             Stop();
-            Start();
+            Start(keepState);
         }
 
-        static void Start()
+        static void Start(bool keepState = false)
         {
+            if (!keepState || statePath == null)
+                statePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             // Built beside the tests: under --artifacts-path in bin/Server/<config>, else in stubs/Server/bin.
             string dll = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "Server", "debug", "Server.dll"));
             if (!File.Exists(dll))
@@ -66,6 +71,7 @@ namespace Tests
             }
             lock (output) output.Clear();
             var info = new ProcessStartInfo("dotnet", $"\"{dll}\" --urls {Url}") { RedirectStandardOutput = true, UseShellExecute = false };
+            info.Environment["SERVER_STATE"] = statePath;
             process = Process.Start(info);
             process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.Add(e.Data); };
             process.BeginOutputReadLine();

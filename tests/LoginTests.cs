@@ -89,6 +89,22 @@ namespace Tests
         }
 
         [Fact]
+        public void ASessionLeftWithoutLoggingOutGoesOnAtTheNextStartOfAppAndServer()
+        {
+            using (var phone = Phone.Start())
+            {
+                phone.LogIn();
+                phone.Do("back", "tap Yes");
+                Server.Restart(keepState: true);
+                using (var again = phone.Restart("Premise Search"))
+                {
+                    again.Do("type Premise Name = sdn", "tap Search", "wait SINAR METAL RECYCLING");
+                    Assert.StartsWith("==  ==\n[Username]", again.Do(("back|" + LogOut).Split('|')));
+                }
+            }
+        }
+
+        [Fact]
         public void BackOnTheLoginAsksBeforeQuittingTheApp()
         {
             using (var phone = Phone.Start())

@@ -1,4 +1,5 @@
-// The stand-in for the app's two SOAP services, on 127.0.0.1 (the port from --urls).
+// The stand-in for the app's two SOAP services, on 127.0.0.1 (the port from --urls); what the app
+// changes is kept in the file that SERVER_STATE names (default ~/.eswis-server-state.json).
 using Server;
 using SoapCore;
 
@@ -8,7 +9,10 @@ if (string.IsNullOrEmpty(builder.Configuration["urls"]))
 builder.Logging.SetMinimumLevel(LogLevel.Warning).AddFilter("Microsoft.Hosting.Lifetime", LogLevel.Information);
 
 builder.Services.AddSoapCore();
-builder.Services.AddSingleton(new Store(Seed.Load(Path.Combine(AppContext.BaseDirectory, "seed.json"))));
+string state = Environment.GetEnvironmentVariable("SERVER_STATE");
+if (string.IsNullOrEmpty(state))
+    state = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".eswis-server-state.json");
+builder.Services.AddSingleton(new Store(Seed.Load(Path.Combine(AppContext.BaseDirectory, "seed.json")), state));
 builder.Services.AddSingleton<AccessManager>();
 builder.Services.AddSingleton<ExtractManager>();
 

@@ -1,9 +1,10 @@
 // Server stand-in for the app's two SOAP services: AccessManager and ExtractManager, answering
-// from the seed and the request, and keeping what the app changes for the run.
+// from the seed and the request, and keeping what the app changes in a state file across runs.
 using System.Collections.Concurrent;
 using System.Globalization;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.Json;
 using System.ServiceModel;
 using System.Text.RegularExpressions;
 using Account.Services.Logon_Service;
@@ -12,12 +13,33 @@ using AppShared1.Droid;
 namespace Server;
 
 /// <summary>What both services share: the seed, which the app's changes (passwords, device
-/// approvals) alter for this run, and the signatures that Logon gave.</summary>
+/// approvals) alter, and the signatures that Logon gave; the changes and the signatures are kept
+/// in the state file, loaded over the seed at the start and written at each change.</summary>
 public class Store
 {
-    public Store(Seed seed)
+    private readonly string statePath;
+    private readonly State state;
+
+    public Store(Seed seed, string statePath)
     {
         Seed = seed;
+        this.statePath = statePath;
+        state = File.Exists(statePath) ? JsonSerializer.Deserialize<State>(File.ReadAllText(statePath)) : new State();
+        foreach (var (userId, password) in state.Passwords)
+            FindUser(userId).Password = password;
+        foreach (var (userId, devices) in state.Devices)
+            foreach (var (deviceId, device) in devices)
+                FindUser(userId).Devices[deviceId] = device;
+        foreach (var (signature, userId) in state.Signatures)
+            Signatures[signature] = userId;
+    }
+
+    /// <summary>The contents of the state file.</summary>
+    public class State
+    {
+        public Dictionary<string, string> Signatures { get; set; } = new();
+        public Dictionary<string, string> Passwords { get; set; } = new();
+        public Dictionary<string, Dictionary<string, Seed.Device>> Devices { get; set; } = new();
     }
 
     public Seed Seed { get; }
@@ -31,6 +53,36 @@ public class Store
     public Seed.User FindUser(string userId)
     {
         return Seed.Users.FirstOrDefault(u => string.Equals(u.UserID, userId, StringComparison.OrdinalIgnoreCase));
+    }
+
+    public void SetPassword(Seed.User user, string password)
+    {
+        lock (UserLock)
+        {
+            user.Password = state.Passwords[user.UserID] = password;
+            Save();
+        }
+    }
+
+    public void SetDevice(Seed.User user, string deviceId, Seed.Device device)
+    {
+        lock (UserLock)
+        {
+            user.Devices[deviceId] = device;
+            state.Devices.TryAdd(user.UserID, new Dictionary<string, Seed.Device>());
+            state.Devices[user.UserID][deviceId] = device;
+            Save();
+        }
+    }
+
+    /// <summary>Writes the state file; called after a change, the signatures as they stand.</summary>
+    public void Save()
+    {
+        lock (UserLock)
+        {
+            state.Signatures = new Dictionary<string, string>(Signatures);
+            File.WriteAllText(statePath, JsonSerializer.Serialize(state));
+        }
     }
 
     public void Verify(string signature)
@@ -87,6 +139,7 @@ public class AccessManager : IAccessManager
 
             string signature = Convert.ToHexString(RandomNumberGenerator.GetBytes(16));
             store.Signatures[signature] = user.UserID;
+            store.Save();
             return new LogonResponse { Signature = signature };
         }
     }
@@ -95,6 +148,7 @@ public class AccessManager : IAccessManager
     {
         if (signature == null || !store.Signatures.TryRemove(signature, out _))
             throw new FaultException("Invalid signature: log on first.");
+        store.Save();
         return "You have been logged out.";
     }
 }
@@ -147,7 +201,7 @@ public class ExtractManager : IExtractManager
                 return "User or device unknown.";
 
             string key = Convert.ToHexString(RandomNumberGenerator.GetBytes(3));
-            user.Devices[ContUser.DeviceID] = new Seed.Device { VerifyStatus = "0", VerifyKey = key };
+            store.SetDevice(user, ContUser.DeviceID, new Seed.Device { VerifyStatus = "0", VerifyKey = key });
             Console.WriteLine($"access-request\t{user.UserID}\t{ContUser.DeviceID}\t{ContUser.DeviceType}\t{ContUser.DeviceBrand}\t{ContUser.Remark}");
             return "Success";
         }
@@ -164,7 +218,7 @@ public class ExtractManager : IExtractManager
             if (string.IsNullOrEmpty(ContUser.NewPassKey))
                 return "New password is empty.";
 
-            user.Password = ContUser.NewPassKey;
+            store.SetPassword(user, ContUser.NewPassKey);
             return "Password Successfully Updated";
         }
     }
