@@ -30,14 +30,12 @@ public class Store
         foreach (var (userId, devices) in state.Devices)
             foreach (var (deviceId, device) in devices)
                 FindUser(userId).Devices[deviceId] = device;
-        foreach (var (signature, userId) in state.Signatures)
-            Signatures[signature] = userId;
     }
 
     /// <summary>The contents of the state file.</summary>
     public class State
     {
-        public Dictionary<string, string> Signatures { get; set; } = new();
+        public ConcurrentDictionary<string, string> Signatures { get; set; } = new();
         public Dictionary<string, string> Passwords { get; set; } = new();
         public Dictionary<string, Dictionary<string, Seed.Device>> Devices { get; set; } = new();
     }
@@ -45,7 +43,7 @@ public class Store
     public Seed Seed { get; }
 
     /// <summary>Signature -> user ID.</summary>
-    public ConcurrentDictionary<string, string> Signatures { get; } = new ConcurrentDictionary<string, string>();
+    public ConcurrentDictionary<string, string> Signatures => state.Signatures;
 
     /// <summary>Held while a user's password or devices are read or changed.</summary>
     public object UserLock { get; } = new object();
@@ -75,14 +73,11 @@ public class Store
         }
     }
 
-    /// <summary>Writes the state file; called after a change, the signatures as they stand.</summary>
+    /// <summary>Writes the state file; called after each change.</summary>
     public void Save()
     {
         lock (UserLock)
-        {
-            state.Signatures = new Dictionary<string, string>(Signatures);
             File.WriteAllText(statePath, JsonSerializer.Serialize(state));
-        }
     }
 
     public void Verify(string signature)
@@ -113,9 +108,9 @@ public static class Match
     }
 
     /// <summary>A day as the app writes it, or null when there is none.</summary>
-    public static DateTime? Day(string text, string format = "dd/MM/yyyy")
+    public static DateTime? Day(string text)
     {
-        return DateTime.TryParseExact(text, format, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime day)
+        return DateTime.TryParseExact(text, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime day)
             ? day.Date : null;
     }
 }
