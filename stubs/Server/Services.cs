@@ -53,24 +53,20 @@ public class Store
         return Seed.Users.FirstOrDefault(u => string.Equals(u.UserID, userId, StringComparison.OrdinalIgnoreCase));
     }
 
+    /// <summary>Sets a user's password; the caller holds UserLock.</summary>
     public void SetPassword(Seed.User user, string password)
     {
-        lock (UserLock)
-        {
-            user.Password = state.Passwords[user.UserID] = password;
-            Save();
-        }
+        user.Password = state.Passwords[user.UserID] = password;
+        Save();
     }
 
+    /// <summary>Sets a user's device; the caller holds UserLock.</summary>
     public void SetDevice(Seed.User user, string deviceId, Seed.Device device)
     {
-        lock (UserLock)
-        {
-            user.Devices[deviceId] = device;
-            state.Devices.TryAdd(user.UserID, new Dictionary<string, Seed.Device>());
-            state.Devices[user.UserID][deviceId] = device;
-            Save();
-        }
+        user.Devices[deviceId] = device;
+        state.Devices.TryAdd(user.UserID, new Dictionary<string, Seed.Device>());
+        state.Devices[user.UserID][deviceId] = device;
+        Save();
     }
 
     /// <summary>Writes the state file; called after each change.</summary>
@@ -286,7 +282,7 @@ public class ExtractManager : IExtractManager
                 select Row(p, l)).ToArray();
     }
 
-    /// <summary>The premises of the state as they stand on the day that the app sends (LogDate).</summary>
+    /// <summary>The premises of the state, a row per licence; the day that the app sends (LogDate) doesn't narrow them.</summary>
     public container_company[] GetUpdateData(Container ContUser)
     {
         store.Verify(ContUser.Signature);
