@@ -56,6 +56,28 @@ namespace Tests
         }
 
         [Fact]
+        public async Task AFailedUpdateSaysSoAndAFailedLogonAfterTheUpdateKeepsTheNewPassword()
+        {
+            Server.Restart();
+            try
+            {
+                using (var phone = Phone.Start())
+                {
+                    phone.LogIn();
+                    phone.Do("menu", "tap Change Password", "type Old Password = pass123", "type New Password = secret9", "type Confirm Password = secret9");
+                    phone.Fails("tap Submit");
+                    using (Server.CallsFail(accessManagerOnly: true))
+                        Assert.Contains("!! Access Denied:", phone.Do("tap OK", "tap Submit", "wait Access Denied"));
+                    Assert.Equal("secret9", (await cxCache.AccessCredential.Collect()).Password);
+                }
+            }
+            finally
+            {
+                Server.Restart();
+            }
+        }
+
+        [Fact]
         public void ChangePasswordWantsTheOldPasswordAndTwoEqualNewOnes()
         {
             using (var phone = Phone.Start())
@@ -86,6 +108,22 @@ namespace Tests
 
                 using (var again = phone.Restart())
                     Assert.StartsWith("==  ==\n[Username]", again.Screen.Screen);
+            }
+        }
+
+        [Fact]
+        public async Task LoggingOutWhileTheServiceCallsFailStillEndsTheSessionOnThePhone()
+        {
+            using (var phone = Phone.Start())
+            {
+                phone.LogIn();
+                using (Server.CallsFail())
+                {
+                    string screen = phone.Do("menu", "tap Logout", "tap Yes", "wait [Username]");
+                    Assert.StartsWith("==  ==\n[Username]", screen);
+                    Assert.DoesNotContain("(loading)", screen);
+                }
+                Assert.Null(await cxCache.AccessCredential.Collect());
             }
         }
 

@@ -11,18 +11,13 @@ namespace Tests
         [Theory]
         [InlineData("31/12/2027", "31/12/2027")]
         [InlineData("5/3/2020", "05/03/2020")]
+        [InlineData("5/3/20", "05/03/20")]
         [InlineData("15/10/2026 10:30:00", "15/10/2026")]
         [InlineData("2026-10-15", " - ")]
         [InlineData("", " - ")]
         public void DateTimeToStringGivesDayMonthYearOrADash(string text, string shown)
         {
             Assert.Equal(shown, Converter.DateTimeToString(text));
-        }
-
-        [Fact]
-        public void DateTimeToStringThrowsOnAYearShorterThanFourDigits()
-        {
-            Assert.Throws<ArgumentOutOfRangeException>(() => Converter.DateTimeToString("5/3/20"));
         }
 
         [Theory]

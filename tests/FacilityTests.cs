@@ -68,7 +68,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TheLicensedTransportationCategoryListsTheTransporters()
+        public void TheLicensedTransportationCategoryListsTheTransportersAndSecuredLandfillDropsItsType()
         {
             using (var phone = OnViewFacility())
             {
@@ -78,11 +78,13 @@ namespace Tests
                     "LT1003 | T | HIJAU RECOVERY SDN BHD", "LT4001 | T | BAYU WASTE TRANSPORT SDN BHD",
                     "LT7002 | T | CAHAYA OIL RECOVERY SDN BHD", "LT1101 | T | NUSANTARA LOGISTIC SDN BHD"
                 }, Rows(screen));
+                Assert.Contains("!! Search: Please fill in at least one search field. [OK]",
+                    phone.Do("back", "pick CATEGORY = SECURED LANDFILL", "tap Search"));
             }
         }
 
         [Fact]
-        public void NoFilterOrNoMatchGetsItsAlertAndResetClearsEveryFilter()
+        public void NoFilterNoMatchOrAFailedCallGetsItsAlertAndResetClearsEveryFilter()
         {
             using (var phone = OnViewFacility())
             {
@@ -91,6 +93,7 @@ namespace Tests
                 string screen = phone.Do("tap OK", "type Premise Name = NO SUCH PREMISE", "pick STATE = SELANGOR", "pick WASTE CODE = SW305",
                     "tap LICENSE CATEGORY", "tap INCINERATOR", "tap Search");
                 Assert.Contains("!! No Record: No record was found for your search. [OK]", screen);
+                phone.Fails("tap OK", "tap Search");
 
                 screen = phone.Do("tap OK", "tap Reset");
                 foreach (var empty in new[] { "[Premise Name]", "<STATE>", "<DISTRICT>", "<WASTE CODE>", "LICENSE CATEGORY" })

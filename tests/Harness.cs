@@ -1,6 +1,6 @@
 // Test helpers: the server stand-in (one process on one port for the whole run, restarted for a
-// clean seed with a fresh state file, or on the same state file) and the app started through the
-// launcher on the text screen with a fresh data folder.
+// clean seed with a fresh state file, or on the same state file), calls to it that fail, and the
+// app started through the launcher on the text screen with a fresh data folder.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -8,6 +8,9 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reactive.Disposables;
+using System.Reflection;
+using System.ServiceModel;
 using System.Threading;
 using Android;
 using Xunit;
@@ -90,6 +93,22 @@ namespace Tests
             throw new Exception("the server stand-in did not start");
         }
 
+        /// <summary>Until it is disposed, each service call of the app (or each call to AccessManager.svc
+        /// alone) fails as it is made, as when the phone cannot open a channel to the service.</summary>
+        public static IDisposable CallsFail(bool accessManagerOnly = false)
+        {
+            var endPoints = (accessManagerOnly ? new[] { "endPoint2" } : new[] { "endPoint", "endPoint2" })
+                .Select(name => typeof(Shared.Services.WCF.AppAgent).GetField(name, BindingFlags.NonPublic | BindingFlags.Static)).ToArray();
+            var kept = endPoints.Select(field => (EndpointAddress)field.GetValue(null)).ToArray();
+            for (int i = 0; i < endPoints.Length; i++)
+                endPoints[i].SetValue(null, new EndpointAddress("https://" + kept[i].Uri.Authority + kept[i].Uri.PathAndQuery));
+            return Disposable.Create(() =>
+            {
+                for (int i = 0; i < endPoints.Length; i++)
+                    endPoints[i].SetValue(null, kept[i]);
+            });
+        }
+
         static void Stop()
         {
             if (process != null && !process.HasExited)
@@ -103,6 +122,9 @@ namespace Tests
     /// <summary>The app on the text screen, as a person uses it.</summary>
     public sealed class Phone : IDisposable
     {
+        /// <summary>What a page shows when a call to the service fails.</summary>
+        public const string RequestFailed = "!! Request Failed: The request could not be completed. Please try again. [OK]";
+
         public readonly string DataDir;
         public TextScreen Screen { get; private set; }
 
@@ -131,6 +153,19 @@ namespace Tests
         {
             Screen.Stop();
             return Start(DataDir, shows);
+        }
+
+        /// <summary>Runs the commands while the service calls fail; the screen after the last one, which
+        /// must show the Request Failed alert and no loading panel.</summary>
+        public string Fails(params string[] commands)
+        {
+            using (Server.CallsFail())
+            {
+                string screen = Do(commands.Append("wait Request Failed").ToArray());
+                Assert.Contains(RequestFailed, screen);
+                Assert.DoesNotContain("(loading)", screen);
+                return screen;
+            }
         }
 
         /// <summary>Runs the commands; the screen after the last one.</summary>

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -20,6 +21,7 @@ namespace Tests
                 Assert.Contains("AMINAH", screen);
                 Assert.Contains("SELANGOR", screen);
                 Assert.Contains(Server.Output.Skip(before), line => line.StartsWith("activity-log\tofficer1\t356938035643809\t") && line.Contains("Login using"));
+                Assert.DoesNotContain(Directory.GetFiles(phone.DataDir), file => File.ReadAllText(file).Contains("pass123"));
             }
         }
 

@@ -44,13 +44,15 @@ namespace Tests
         }
 
         [Fact]
-        public void EmptyFieldsAndNoMatchEachGetTheirAlert()
+        public void EmptyFieldsNoMatchAndFailedCallsEachGetTheirAlert()
         {
             using (var phone = Phone.Start())
             {
                 phone.LogIn();
                 Assert.EndsWith("!! Search: Please fill in at least one search field. [OK]", phone.Do("tap Search"));
                 Assert.EndsWith(NoRecord, phone.Do("tap OK", "type Premise Name = NO SUCH PREMISE", "tap Search"));
+                phone.Fails("tap OK", "tap Search");
+                phone.Fails("tap OK", "tap Check For Update");
             }
         }
 
@@ -133,7 +135,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ViewInventoryOnTheDetailsSearchesThatPremiseByTypeAndPeriodAndSaysWhenNothingMatches()
+        public void ViewInventoryOnTheDetailsSearchesThatPremiseByTypeAndPeriodAndSaysWhenNothingMatchesOrTheCallFails()
         {
             using (var phone = Search("sinar"))
             {
@@ -143,6 +145,8 @@ namespace Tests
                 phone.Do("tap OK", "tap Inventory Type", "pick Inventory Type = Addition", "date 2 = 31/12/2026");
                 Assert.Equal("== Inventory ==\nDate\nWaste Code\nQty\n- 12/11/2026 | SW204 |  + 20.00\n- 02/12/2026 | SW105 |  + 3.50",
                     phone.Do("tap Search"));
+                phone.Fails("back", "tap Search");
+                phone.Fails("tap OK", "tap Waste Code");
             }
         }
     }

@@ -72,6 +72,10 @@ namespace Tests
 
                 screen = phone.Do("back", "tap 199801012345");
                 Assert.StartsWith("== HIJAU RECOVERY SDN BHD ==\n199801012345\nPremise ID", screen);
+
+                screen = phone.Do("back", "tap ic_Scan", "scan " + Picture(Consignment.Replace("|199801012345|", "|199501067890|")), "tap 199501067890");
+                Assert.StartsWith("== MUTIARA ELECTRONICS SDN BHD ==\n199501067890\nPremise ID", screen);
+                Assert.EndsWith("License Info\nLicense No :\n -\nType Of License :\n -\nExpired Date :\n -\nWaste Group :\n -", screen);
             }
         }
 
@@ -91,6 +95,7 @@ namespace Tests
                 Assert.StartsWith("== MUTIARA ELECTRONICS SDN BHD ==\nSW305\nWaste Code", screen);
                 Assert.Contains("Reference No :\nNTF-2026-0417", screen);
                 Assert.Contains("Source of Waste :\nCOMPRESSOR SERVICING", screen);
+                Assert.Contains("Waste Type :\nLIQUID", screen);
 
                 screen = phone.Do("back", "back");
                 Assert.Contains("Waste Code :\nSW305\nWaste Type :\nLIQUID", screen);
@@ -116,7 +121,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AConsignmentOrReceiverThatTheServiceDoesNotKnowGivesNoRecord()
+        public void AConsignmentOrReceiverThatTheServiceDoesNotKnowGivesNoRecordAndAFailedLookupSaysSo()
         {
             using (var phone = OpenPage("Waste DNA"))
             {
@@ -125,11 +130,13 @@ namespace Tests
                 string screen = phone.Do("tap OK", "tap 000000000000");
                 Assert.StartsWith("== Waste DNA ==", screen);
                 Assert.Contains("!! No Record:", screen);
+                phone.Fails("tap OK", "tap CN9999-000001");
+                phone.Fails("tap OK", "tap 000000000000");
             }
         }
 
         [Fact]
-        public void WasteLabelAlertsOnEmptySearchFieldsAndOnNoData()
+        public void WasteLabelAlertsOnEmptySearchFieldsOnNoDataAndOnAFailedCall()
         {
             using (var phone = OpenPage("Waste Label"))
             {
@@ -140,6 +147,8 @@ namespace Tests
                     "tap ic_ScanLabel", "scan " + Picture("SW416-SLUDGE", BarcodeFormat.CODE_128));
                 Assert.Contains("Waste Code :\nSW416\nWaste Type :\nSLUDGE", screen);
                 Assert.Contains("!! No Record:", screen);
+                phone.Fails("tap OK", "type No Premise Name Selected = MUTIARA", "tap Search Premise");
+                phone.Fails("tap OK", "tap ic_ScanLabel", "scan " + Picture("SW305-LIQUID", BarcodeFormat.CODE_128));
             }
         }
 

@@ -87,6 +87,7 @@ namespace AppShared1
                     mainDrawer.stateName.Text = App.cachedAccessCredential.StateDesc.ToUpper();
                 }
 
+                MessagingCenter.Unsubscribe<ParamPasser>(this, "User");
                 MessagingCenter.Subscribe<ParamPasser>(this, "User", param =>
                 {
 
@@ -235,6 +236,9 @@ namespace AppShared1
             catch (Exception e)
             {
                 Insights.Send("Logout", e);
+                LoadingPanel.Show(false);
+                await cxCache.AccessCredential.Dump();
+                await Navigation.PushModalAsync(NavigateLogin);
             }
         }
 
@@ -252,6 +256,7 @@ namespace AppShared1
             catch (Exception e)
             {
                 Insights.Send("SetActivityLog_Mobile", e);
+                Logout(signature);
             }
 
         }

@@ -16,3 +16,11 @@ namespace Akavache
         IObservable<Unit> Invalidate(string key);
     }
 }
+
+namespace Akavache
+{
+    /// <summary>A blob cache that keeps its blobs encrypted.</summary>
+    public interface ISecureBlobCache : IBlobCache
+    {
+    }
+}

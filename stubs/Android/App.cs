@@ -34,6 +34,13 @@ namespace Android.App
         {
         }
 
+        protected virtual void OnStop()
+        {
+        }
+
+        /// <summary>The application that the activity belongs to.</summary>
+        public Application Application => Launcher.Context;
+
         /// <summary>Shows a layout of the app's resources: the text screen shows the activity's label.</summary>
         public void SetContentView(int layoutResID)
         {
@@ -49,6 +56,8 @@ namespace Android.App
             OnCreate(null);
             OnStart();
         }
+
+        internal void Stop() => OnStop();
 
         /// <summary>The phone's back button: finishes the activity.</summary>
         internal virtual void OnBackPressed() => Finish();

@@ -63,7 +63,7 @@ namespace Xamarin.Forms.Platform.Android
 
         protected void LoadApplication(Application application)
         {
-            Application.Current = this.application = application;
+            Xamarin.Forms.Application.Current = this.application = application;
             Pages = new PageHost(application, Launcher.Main);
         }
 

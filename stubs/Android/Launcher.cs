@@ -69,11 +69,12 @@ namespace Android
             });
         }
 
-        /// <summary>Ends the activity on the main thread; the app ends with its last activity.</summary>
+        /// <summary>Stops and ends the activity on the main thread; the app ends with its last activity.</summary>
         public void Finish(Activity activity)
         {
             Main.Post(() =>
             {
+                activity.Stop();
                 bool last;
                 lock (activities) last = activities.Remove(activity) && activities.Count == 0;
                 if (last) End();

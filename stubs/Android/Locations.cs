@@ -38,6 +38,7 @@ namespace Android.Locations
         public const string NetworkProvider = "network";
 
         readonly MainThread main;
+        readonly HashSet<ILocationListener> listeners = new HashSet<ILocationListener>();
 
         internal LocationManager(MainThread main)
         {
@@ -49,12 +50,20 @@ namespace Android.Locations
 
         public bool IsProviderEnabled(string provider) => AllProviders.Contains(provider);
 
-        /// <summary>The phone does not move: the listener gets its position once, on the main thread.</summary>
+        /// <summary>The phone does not move: the listener gets its position once, on the main thread,
+        /// unless its updates were removed before.</summary>
         public void RequestLocationUpdates(string provider, long minTime, float minDistance, ILocationListener listener)
         {
             var position = Phone.Location;
+            listeners.Add(listener);
             if (position != null && provider == NetworkProvider)
-                main.Post(() => listener.OnLocationChanged(new Location(position[0], position[1])));
+                main.Post(() =>
+                {
+                    if (listeners.Contains(listener))
+                        listener.OnLocationChanged(new Location(position[0], position[1]));
+                });
         }
+
+        public void RemoveUpdates(ILocationListener listener) => listeners.Remove(listener);
     }
 }

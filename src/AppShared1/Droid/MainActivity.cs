@@ -94,7 +94,7 @@ namespace AppShared1.Droid
                 Window.ClearFlags(WindowManagerFlags.ForceNotFullscreen);
             }
 
-            ZXing.Mobile.MobileBarcodeScanner.Initialize(new Android.App.Application());
+            ZXing.Mobile.MobileBarcodeScanner.Initialize(Application);
 
             scanner = new ZXing.Mobile.MobileBarcodeScanner();
 
@@ -152,6 +152,12 @@ namespace AppShared1.Droid
             }
         }
 
+        protected override void OnStop()
+        {
+            base.OnStop();
+            locMgr?.RemoveUpdates(this);
+        }
+
         async public void OnLocationChanged(Location location)
         {
             try
@@ -159,8 +165,8 @@ namespace AppShared1.Droid
                 if (location != null)
                 {
                     
-                    latitude = location.Latitude.ToString();
-                    longitude = location.Longitude.ToString();
+                    latitude = location.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    longitude = location.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else
                 {

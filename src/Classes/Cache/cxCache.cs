@@ -1,6 +1,7 @@
 /*
  * Keeps each piece of session and reference data as one object in Akavache's LocalMachine blob
- * cache, with one nested class for each kind of data. Every nested class follows the same cycle:
+ * cache (the access credential and the signature, which hold secrets, in its encrypted Secure
+ * cache), with one nested class for each kind of data. Every nested class follows the same cycle:
  * container builds the wrapper from raw values, Store writes it under a fixed lowercased key,
  * Collect reads it back and returns null when the key is absent, and Dump removes it. The classes
  * share no state except the cache. Each key is fixed, so storing again replaces the previous
@@ -75,7 +76,7 @@ namespace Shared.Classes.Cache
                     // Inserting under an existing key replaces the stored object, so only the
                     // latest credential is kept; any failure is caught and the returned task still
                     // completes normally.
-                    await BlobCache.LocalMachine.InsertObject(key.ToLower(), data);
+                    await BlobCache.Secure.InsertObject(key.ToLower(), data);
                 }
                 catch (Exception)
                 {
@@ -91,7 +92,7 @@ namespace Shared.Classes.Cache
                     // Akavache reports a missing key by throwing KeyNotFoundException, which
                     // becomes null below; any other exception is not caught and reaches the
                     // caller.
-                    var data = await BlobCache.LocalMachine.GetObject<IAccessCredential>(key.ToLower());
+                    var data = await BlobCache.Secure.GetObject<IAccessCredential>(key.ToLower());
                     return data;
                 }
                 catch (KeyNotFoundException)
@@ -107,7 +108,7 @@ namespace Shared.Classes.Cache
                     var key = MainKey;
                     // Removes the entry under the same lowercased key, so a later Collect returns
                     // null; any exception is caught, so Dump always completes quietly.
-                    await BlobCache.LocalMachine.InvalidateObject<IAccessCredential>(key.ToLower());
+                    await BlobCache.Secure.InvalidateObject<IAccessCredential>(key.ToLower());
                 }
                 catch (Exception)
                 {
@@ -198,7 +199,7 @@ namespace Shared.Classes.Cache
         {
             /// <summary>
             /// Store, Collect and Dump share the key "state". It must differ from the other
-            /// classes' keys because all of them write to the same LocalMachine cache.
+            /// classes' keys because they write to the same LocalMachine cache.
             /// </summary>
             private static String MainKey = "state";
 
@@ -528,7 +529,7 @@ namespace Shared.Classes.Cache
                 {
                     var key = MainKey;
                     // Replaces any earlier signature and app key pair.
-                    await BlobCache.LocalMachine.InsertObject(key.ToLower(), data);
+                    await BlobCache.Secure.InsertObject(key.ToLower(), data);
                 }
                 catch (Exception)
                 {
@@ -543,7 +544,7 @@ namespace Shared.Classes.Cache
                     var key = MainKey;
                     // Null from the catch below means nothing is cached; other exceptions reach
                     // the caller.
-                    var data = await BlobCache.LocalMachine.GetObject<ISignatureAppkey>(key.ToLower());
+                    var data = await BlobCache.Secure.GetObject<ISignatureAppkey>(key.ToLower());
                     return data;
                 }
                 catch (KeyNotFoundException ex)
@@ -559,7 +560,7 @@ namespace Shared.Classes.Cache
                     var key = MainKey;
                     // Removes only the signatureappkey entry; the access credential entry is not
                     // affected.
-                    await BlobCache.LocalMachine.InvalidateObject<ISignatureAppkey>(key.ToLower());
+                    await BlobCache.Secure.InvalidateObject<ISignatureAppkey>(key.ToLower());
                 }
                 catch (Exception)
                 {

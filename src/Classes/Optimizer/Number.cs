@@ -85,8 +85,7 @@ namespace Shared.Classes.Optimizer
                 // Needs a two-digit day and month: 5/3/2020 throws and goes to DateCorrector.
                 datetime = DateTime.ParseExact(dates, "dd/MM/yyyy", provider);
 
-                // In this format string '/' prints as the current culture's date separator.
-                return datetime.ToString("dd/MM/yyyy");
+                return datetime.ToString("dd/MM/yyyy", provider);
             }
             catch (Exception)
             {
@@ -103,8 +102,8 @@ namespace Shared.Classes.Optimizer
             {
                 String day = dates[0].ToString();
                 String month = dates[1].ToString();
-                // '2020 10:00' gives '2020'; a part shorter than four characters throws.
-                String year = dates[2].ToString().Substring(0, 4);
+                // '2020 10:00' gives '2020'; a part shorter than four characters is kept whole.
+                String year = dates[2].Length < 4 ? dates[2] : dates[2].Substring(0, 4);
 
                 // '5', '3', '2020' becomes '05/03/2020'; day and month ranges are not checked.
                 if (day.Length < 2) { day = "0" + day; }

@@ -277,6 +277,8 @@ namespace Shared.Modules.Pages
             catch (Exception ex)
             {
                 Insights.Send("SetReqAuth", ex);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
         /* -------------------------------------------------------------------------------------------------- */ 

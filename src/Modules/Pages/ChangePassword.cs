@@ -242,6 +242,8 @@ namespace Shared.Modules.Pages
                     if (res.ToString() == "Password Successfully Updated")
                     {
                         var Cache = cachedAccessCredential = await cxCache.AccessCredential.Collect();
+                        cachedAccessCredential.Password = txtNewPass.Text;
+                        await cxCache.AccessCredential.Store(cachedAccessCredential);
                         getSignature(cachedAccessCredential.Username, txtNewPass.Text, "elritra");
                     }
                     else
@@ -253,6 +255,8 @@ namespace Shared.Modules.Pages
             catch (Exception err)
             {
                 Insights.Send("UpdatePassword", err);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
 
@@ -286,6 +290,8 @@ namespace Shared.Modules.Pages
             catch (Exception err)
             {
                 Insights.Send("getSignature", err);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
 

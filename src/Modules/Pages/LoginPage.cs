@@ -310,6 +310,8 @@ namespace Shared.Modules.Pages
 				}
 			}catch (Exception ex){
 				Insights.Send("getSignature", ex);
+				LoadingPanel.Show(false);
+				Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
 			}
 		}
 		private async void Login(string signature, string appKey, string username, string password, string deviceID, string deviceType, string deviceBrand)
@@ -341,6 +343,8 @@ namespace Shared.Modules.Pages
 				}
 			}catch (Exception ex){
 				Insights.Send("Login", ex);
+				LoadingPanel.Show(false);
+				Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
 			}
 		}
 		private async Task LoginOffline(string userid, string password){
@@ -448,12 +452,15 @@ namespace Shared.Modules.Pages
 				}
 			}catch (Exception ex){
 				Insights.Send("SetActivityLog_Mobile", ex);
+				LoadingPanel.Show(false);
+				Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
 			}
 		}
 		private async void InsertPremiseOffline(string signature, string appkey, string statecode){
 			try{
 				int counter = 1;
 				double progress = 1;
+				bool downloaded = false;
 				if(statecode != ""){
 					LoadingPanel.Show();
 					container_company[] res = await AppAgent.SearchPremise(signature, appkey,"", "", statecode);
@@ -484,6 +491,7 @@ namespace Shared.Modules.Pages
 						}
 						msg = "Records successfully downloaded";
 						title = "Download Succeed";
+						downloaded = true;
 					}else{
 						msg = "Records failed to download";
 						title = "Download Failed";
@@ -509,13 +517,17 @@ namespace Shared.Modules.Pages
 					stateDesc));
 			
 				App.Database.InsertUserLogin(contRes);
-				App.Database.InsertLastSync(contRes.UserID, DateTime.Now);
+				if(downloaded)
+					App.Database.InsertLastSync(contRes.UserID, DateTime.Now);
 				MessagingCenter.Send (new ParamPasser {
 					stringParameter = nickName + "|" + stateDesc
 				}, "User");
 				await Navigation.PopModalAsync(true);	
 			}catch (Exception ex){
 				Insights.Send("InsertPremiseOffline", ex);
+				LoadingPanel.Show(false);
+				PopUpBase.DismissPopup();
+				Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
 			}
 		}
 		protected override bool OnBackButtonPressed ()

@@ -729,7 +729,7 @@ namespace Shared.Services.WCF
             try
             {
                 List<Container> lstCont = new List<Container>();
-                Container[] arrCont = new Container[1];
+                Container[] arrCont = new Container[0];
                 Container cont = new Container { Signature = signature, AppKey = appKey };
                 foreach(MOB_ACTLOG log in activity)
                 { lstCont.Add(new Container { LogID = log.LogID, ID = log.UserID, DeviceID = log.DeviceID, Lat = log.Latitude, Lng = log.Longitude, ActivityLog = log.Remark, LogDate = log.LogDate.ToString("MM/dd/yyyy HH:mm tt"), DateTimeFormat = "MM/dd/yyyy HH:mm tt" }); }

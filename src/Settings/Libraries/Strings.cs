@@ -14,6 +14,9 @@ namespace Shared.Settings.Libraries
         public const string RTOTitle = "Request Timed Out";
         public const string RTOMessage = "The server took too long to answer. Do you want to try again?";
 
+        public const string RequestFailedTitle = "Request Failed";
+        public const string RequestFailedMessage = "The request could not be completed. Please try again.";
+
         public const string NoConnectionTitle = "No Connection";
         public const string NoConnectionMessage = "No internet connection. Please check your network and try again.";
 

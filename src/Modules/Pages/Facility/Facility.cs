@@ -560,7 +560,7 @@ namespace Shared.Modules.Pages.Facility
                 licenseCategoryTapGestureRecognizer.NumberOfTapsRequired = 1;
                 licenseCategoryTapGestureRecognizer.Tapped += async (s, e) =>
                 {
-                    PopulateLicenseCategory();
+                    await PopulateLicenseCategory();
 
                     if (listLC != null && listLC.Count > 0)
                     {
@@ -819,6 +819,11 @@ namespace Shared.Modules.Pages.Facility
                         contCategory = "";
                         contType = "T";
                     }
+                    else
+                    {
+                        contCategory = "";
+                        contType = "";
+                    }
                 };
             statePicker.SelectedIndexChanged += async (object sender, EventArgs e) =>
                 {
@@ -922,6 +927,7 @@ namespace Shared.Modules.Pages.Facility
                 PopulateCategoryFacility();
                 PopulateWasteCode();
 
+                MessagingCenter.Unsubscribe<ParamPasser>(this, "LicenseCategory");
                 MessagingCenter.Subscribe<ParamPasser>(this, "LicenseCategory", (param) =>
                 {
                     if (param.stringParameter != null)
@@ -968,10 +974,7 @@ namespace Shared.Modules.Pages.Facility
                 LoadingPanel.Show(false);
                 if (updatelist != null && updatelist.Length >0) 
                 {
-                    syncOfflineDB(updatelist);
-
-                    DateTime lastsync = DateTime.Now;
-                    App.Database.InsertLastSync(App.cachedAccessCredential.Username, lastsync);
+                    await syncOfflineDB(updatelist);
                 }
                 else 
                 {
@@ -984,6 +987,8 @@ namespace Shared.Modules.Pages.Facility
             catch (Exception ex)
             {
                 Insights.Send("UpdateDBOffline", ex);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
 
             }
 
@@ -1068,6 +1073,8 @@ namespace Shared.Modules.Pages.Facility
             catch (Exception ex)
             {
                 ErrorLog.Save("syncOfflineDB", ex);
+                PopUpBase.DismissPopup();
+                Alert.Display("Records failed to update.", "Update Failed", "OK");
 
             }
         }
@@ -1232,6 +1239,8 @@ namespace Shared.Modules.Pages.Facility
 	        catch (Exception ex)
 	        {
                 Insights.Send("PopulateState", ex);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
 
 	        }
 
@@ -1266,6 +1275,8 @@ namespace Shared.Modules.Pages.Facility
             catch (Exception ex)
             {
                 Insights.Send("PopulateCity", ex);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
 
             }
         }
@@ -1299,6 +1310,8 @@ namespace Shared.Modules.Pages.Facility
             catch (Exception ex)
             {
                 Insights.Send("PopulateArea", ex);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
 
             }
         }
@@ -1348,6 +1361,8 @@ namespace Shared.Modules.Pages.Facility
             catch (Exception ex)
             {
                 Insights.Send("PopulateWasteCode", ex);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
 
@@ -1397,10 +1412,12 @@ namespace Shared.Modules.Pages.Facility
             catch (Exception ex)
             {
                 Insights.Send("PopulateTypeOfLicense", ex);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
 
-        private async void PopulateLicenseCategory()
+        private async Task PopulateLicenseCategory()
         {
             try 
             {
@@ -1438,6 +1455,8 @@ namespace Shared.Modules.Pages.Facility
             catch (Exception ex)
             {
                 Insights.Send("PopulateLicenseCategory", ex);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
 
@@ -1474,7 +1493,8 @@ namespace Shared.Modules.Pages.Facility
             catch (Exception ex)
             {
                 Insights.Send("GetFacilityData", ex);
-                throw ex;
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
 

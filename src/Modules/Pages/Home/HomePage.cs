@@ -243,19 +243,26 @@ namespace Shared.Modules.Pages.Home
                 GesSearch.NumberOfTapsRequired = 1;
                 GesSearch.Tapped += async (s, e) =>
                 {
-                    List<string> logsList = new List<string>();
-                    logsList.Add(txtPremiseID.Text);
-                    logsList.Add(txtPremiseName.Text);
-                    AppShared1.App.cachedAccessCredential = await cxCache.AccessCredential.Collect();
-                    if (Connectivity.isConnected)
+                    try
                     {
-                        Logs.Save("search premise online :", logsList);
-                        premiseSearch(AppShared1.App.cachedAccessCredential.Signature, AppShared1.App.cachedAccessCredential.AppKey, txtPremiseID.Text, txtPremiseName.Text, AppShared1.App.cachedAccessCredential.StateCode);
+                        List<string> logsList = new List<string>();
+                        logsList.Add(txtPremiseID.Text);
+                        logsList.Add(txtPremiseName.Text);
+                        AppShared1.App.cachedAccessCredential = await cxCache.AccessCredential.Collect();
+                        if (Connectivity.isConnected)
+                        {
+                            Logs.Save("search premise online :", logsList);
+                            premiseSearch(AppShared1.App.cachedAccessCredential.Signature, AppShared1.App.cachedAccessCredential.AppKey, txtPremiseID.Text, txtPremiseName.Text, AppShared1.App.cachedAccessCredential.StateCode);
+                        }
+                        else
+                        {
+                            Logs.Save("search premise offline :", logsList);
+                            premiseSearchOffline(txtPremiseID.Text, txtPremiseName.Text, AppShared1.App.cachedAccessCredential.StateDesc.ToUpper());
+                        }
                     }
-                    else
+                    catch (Exception ex)
                     {
-                        Logs.Save("search premise offline :", logsList);
-                        premiseSearchOffline(txtPremiseID.Text, txtPremiseName.Text, AppShared1.App.cachedAccessCredential.StateDesc.ToUpper());
+                        Insights.Send("Search", ex);
                     }
                 };
                 btnSearch.GestureRecognizers.Add(GesSearch);
@@ -289,9 +296,7 @@ namespace Shared.Modules.Pages.Home
                 LoadingPanel.Show(false);
                 if (contCompany != null && contCompany.Count() > 0)
                 {
-                    syncOfflineDB(contCompany);
-                    DateTime lastsync = DateTime.Now;
-                    AppShared1.App.Database.InsertLastSync(AppShared1.App.cachedAccessCredential.Username, lastsync);
+                    await syncOfflineDB(contCompany);
                 }
                 else
                 {
@@ -303,6 +308,8 @@ namespace Shared.Modules.Pages.Home
             catch (Exception e)
             {
                 Insights.Send("SyncOfflineDB", e);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
         async void premiseSearch(string signature, string appkey, string premiseID, string premiseName, string state)
@@ -343,6 +350,8 @@ namespace Shared.Modules.Pages.Home
             catch (Exception e)
             {
                 Insights.Send("premiseSearch", e);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
 
@@ -350,7 +359,7 @@ namespace Shared.Modules.Pages.Home
         {
             try
             {
-                if (premiseID != "" || premiseName != "" || statedesc != "")
+                if (premiseID != "" || premiseName != "")
                 {
                     LoadingPanel.Show(true);
                     contPremiseOffline = AppShared1.App.Database.SearchPremiseOffline(premiseID, premiseName).Where(x => x.State.ToUpper() == statedesc.ToUpper()).ToList();
@@ -489,6 +498,8 @@ namespace Shared.Modules.Pages.Home
             catch (Exception e)
             {
                 ErrorLog.Save("syncOfflineDB", e);
+                PopUpBase.DismissPopup();
+                Alert.Display("Records failed to update.", "Update Failed");
             }
         }
 

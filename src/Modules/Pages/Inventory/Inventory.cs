@@ -541,6 +541,8 @@ namespace Shared.Modules.Pages.Inventory
             catch (Exception ex)
             {
                 Insights.Send("PopulateWasteCode", ex);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
 
@@ -589,6 +591,8 @@ namespace Shared.Modules.Pages.Inventory
             catch (Exception ex)
             {
                 Insights.Send("GetInventory", ex);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
 

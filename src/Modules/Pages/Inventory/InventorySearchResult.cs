@@ -210,6 +210,8 @@ namespace Shared.Modules.Pages.Inventory
             catch (Exception e)
             {
                 Insights.Send("NavigateTo", e);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
         #endregion

@@ -884,6 +884,7 @@ namespace Shared.Modules.Pages.Premise
             catch (Exception ex)
             {
                 Insights.Send("PopulateLicenseInfo", ex);
+                LoadingPanel.Show(false);
             }
         }
         #endregion

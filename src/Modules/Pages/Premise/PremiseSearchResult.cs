@@ -318,6 +318,7 @@ namespace Shared.Modules.Pages.Premise
             catch (Exception er)
             {
                 Insights.Send("NavigateTo", er);
+                LoadingPanel.Show(false);
             }
         }
 

@@ -642,6 +642,7 @@ namespace Shared.Modules.Pages.WasteDNA
                 if (b != null && b.Length > 0)
                 {
                     contCNNo = CNNo;
+                    contTransType = contSerialNo = contRefNo = contDate = contTotalQty = " - ";
                     if (b[0].TransType.Length > 0) { contTransType = b[0].TransType.ToString(); }
                     if (b[0].SerialNo.Length > 0) { contSerialNo = b[0].SerialNo.ToString(); }
                     if (b[0].RefNo.Length > 0) { contRefNo = b[0].RefNo.ToString(); }
@@ -657,6 +658,8 @@ namespace Shared.Modules.Pages.WasteDNA
             catch (Exception ex)
             {
                 Insights.Send("ListConsignment", ex);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
 
@@ -670,6 +673,7 @@ namespace Shared.Modules.Pages.WasteDNA
                 if (a != null && a.Length > 0)
                 {
                     int cnt = a.Where(n => n.ID == txtReceiverID.Text).Count();
+                    ID = Name = address = licenseNo = typroflicense = wasteGroup = telNo = faxNo = expiredDate = postalCode = state = " - ";
                     if (a[0].ID.ToString() != null && a[0].ID.ToString() != "" && a[0].ID.ToString().Length > 1) { ID = a[0].ID.ToString(); }
                     if (a[0].Name.ToString() != null && a[0].Name.ToString() != "" && a[0].Name.ToString().Length > 1) { Name = a[0].Name.ToString(); }
                     if (a[0].Address.ToString() != null && a[0].Address.ToString() != "" && a[0].Address.ToString().Length > 1) { address = a[0].Address.ToString(); }
@@ -706,6 +710,8 @@ namespace Shared.Modules.Pages.WasteDNA
             catch (Exception ex)
             {
                 Insights.Send("GetReceiver", ex);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
 
@@ -735,6 +741,7 @@ namespace Shared.Modules.Pages.WasteDNA
             catch (Exception ex)
             {
                 Insights.Send("ListConsignment", ex);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
 
@@ -794,6 +801,7 @@ namespace Shared.Modules.Pages.WasteDNA
             catch (Exception ex)
             {
                 Insights.Send("StartScan", ex);
+                Alert.Display(Strings.InvalidBarcodeMessage, Strings.InvalidBarcodeTitle, "OK");
             }
         }
     }

@@ -702,6 +702,7 @@ namespace Shared.Modules.Pages.WasteLabel
                                     }
                                 }
                             },
+                            layoutWasteType,
                             layoutWasteName,
                             layoutWasteComponent,
                             new StackLayout() {

@@ -460,6 +460,7 @@ namespace Shared.Modules.Pages.WasteLabel
                 this.signature = AppShared1.App.cachedAccessCredential.Signature;
                 this.appkey = AppShared1.App.cachedAccessCredential.AppKey;
 
+                MessagingCenter.Unsubscribe<ParamPasser>(this, "WasteLabel");
                 MessagingCenter.Subscribe<ParamPasser>(this, "WasteLabel", (param) =>
                 {
                     if (param.stringParameter != null)
@@ -535,6 +536,8 @@ namespace Shared.Modules.Pages.WasteLabel
             catch (Exception ex)
             {
                 Insights.Send("premiseSearch", ex);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
 
@@ -647,6 +650,8 @@ namespace Shared.Modules.Pages.WasteLabel
             catch (Exception ex)
             {
                 Insights.Send("GetNotification", ex);
+                LoadingPanel.Show(false);
+                Alert.Display(Strings.RequestFailedMessage, Strings.RequestFailedTitle, "OK");
             }
         }
     }
