@@ -122,9 +122,6 @@ namespace Tests
     /// <summary>The app on the text screen, as a person uses it.</summary>
     public sealed class Phone : IDisposable
     {
-        /// <summary>What a page shows when a call to the service fails.</summary>
-        public const string RequestFailed = "!! Request Failed: The request could not be completed. Please try again. [OK]";
-
         public readonly string DataDir;
         public TextScreen Screen { get; private set; }
 
@@ -155,16 +152,15 @@ namespace Tests
             return Start(DataDir, shows);
         }
 
-        /// <summary>Runs the commands while the service calls fail; the screen after the last one, which
-        /// must show the Request Failed alert and no loading panel.</summary>
-        public string Fails(params string[] commands)
+        /// <summary>Runs the commands while the service calls fail: the screen after the last one must
+        /// show the Request Failed alert and no loading panel.</summary>
+        public void Fails(params string[] commands)
         {
             using (Server.CallsFail())
             {
                 string screen = Do(commands.Append("wait Request Failed").ToArray());
-                Assert.Contains(RequestFailed, screen);
+                Assert.Contains("!! Request Failed: The request could not be completed. Please try again. [OK]", screen);
                 Assert.DoesNotContain("(loading)", screen);
-                return screen;
             }
         }
 

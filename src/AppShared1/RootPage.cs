@@ -227,7 +227,8 @@ namespace AppShared1
 
 
                 mainDrawer.Menu.SelectedItem = Shared.Classes.Components.ListViews.Drawer.Main.data[0];
-                Alert.Display(result.ToString(), Strings.promptLogoutAppTitle, "OK");
+                if (result != null)
+                    Alert.Display(result.ToString(), Strings.promptLogoutAppTitle, "OK");
 
                 await cxCache.AccessCredential.Dump();
 
@@ -236,9 +237,6 @@ namespace AppShared1
             catch (Exception e)
             {
                 Insights.Send("Logout", e);
-                LoadingPanel.Show(false);
-                await cxCache.AccessCredential.Dump();
-                await Navigation.PushModalAsync(NavigateLogin);
             }
         }
 
