@@ -72,11 +72,10 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Inserting under an existing key replaces the stored object, so only the
                     // latest credential is kept; any failure is caught and the returned task still
                     // completes normally.
-                    await BlobCache.Secure.InsertObject(key.ToLower(), data);
+                    await BlobCache.Secure.InsertObject(MainKey.ToLower(), data);
                 }
                 catch (Exception)
                 {
@@ -88,12 +87,10 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Akavache reports a missing key by throwing KeyNotFoundException, which
                     // becomes null below; any other exception is not caught and reaches the
                     // caller.
-                    var data = await BlobCache.Secure.GetObject<IAccessCredential>(key.ToLower());
-                    return data;
+                    return await BlobCache.Secure.GetObject<IAccessCredential>(MainKey.ToLower());
                 }
                 catch (KeyNotFoundException)
                 {
@@ -105,10 +102,9 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Removes the entry under the same lowercased key, so a later Collect returns
                     // null; any exception is caught, so Dump always completes quietly.
-                    await BlobCache.Secure.InvalidateObject<IAccessCredential>(key.ToLower());
+                    await BlobCache.Secure.InvalidateObject<IAccessCredential>(MainKey.ToLower());
                 }
                 catch (Exception)
                 {
@@ -150,10 +146,9 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Replaces the whole list in one write, so a shorter new list drops the old
                     // entries instead of merging with them.
-                    await BlobCache.LocalMachine.InsertObject(key.ToLower(), data);
+                    await BlobCache.LocalMachine.InsertObject(MainKey.ToLower(), data);
                 }
                 catch (Exception)
                 {
@@ -165,9 +160,7 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
-                    var data = await BlobCache.LocalMachine.GetObject<ITypeOfLicense>(key.ToLower());
-                    return data;
+                    return await BlobCache.LocalMachine.GetObject<ITypeOfLicense>(MainKey.ToLower());
                 }
                 catch (KeyNotFoundException ex)
                 {
@@ -181,9 +174,8 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // After this the list is gone until the next Store, and Collect returns null.
-                    await BlobCache.LocalMachine.InvalidateObject<ITypeOfLicense>(key.ToLower());
+                    await BlobCache.LocalMachine.InvalidateObject<ITypeOfLicense>(MainKey.ToLower());
                 }
                 catch (Exception)
                 {
@@ -226,10 +218,9 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Replaces any previously stored state list under the same key; exceptions are
                     // caught.
-                    await BlobCache.LocalMachine.InsertObject(key.ToLower(), data);
+                    await BlobCache.LocalMachine.InsertObject(MainKey.ToLower(), data);
                 }
                 catch (Exception)
                 {
@@ -241,10 +232,8 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Only a missing key is turned into null; other exceptions reach the caller.
-                    var data = await BlobCache.LocalMachine.GetObject<IState>(key.ToLower());
-                    return data;
+                    return await BlobCache.LocalMachine.GetObject<IState>(MainKey.ToLower());
                 }
                 catch (KeyNotFoundException ex)
                 {
@@ -256,10 +245,9 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Clears the state list; any exception, including one for an absent key, is
                     // caught.
-                    await BlobCache.LocalMachine.InvalidateObject<IState>(key.ToLower());
+                    await BlobCache.LocalMachine.InvalidateObject<IState>(MainKey.ToLower());
                 }
                 catch (Exception)
                 {
@@ -300,9 +288,8 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // A later Store overwrites this list entirely.
-                    await BlobCache.LocalMachine.InsertObject(key.ToLower(), data);
+                    await BlobCache.LocalMachine.InsertObject(MainKey.ToLower(), data);
                 }
                 catch (Exception)
                 {
@@ -314,11 +301,9 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // The stored object must read back as IWasteCode; only KeyNotFoundException is
                     // handled here.
-                    var data = await BlobCache.LocalMachine.GetObject<IWasteCode>(key.ToLower());
-                    return data;
+                    return await BlobCache.LocalMachine.GetObject<IWasteCode>(MainKey.ToLower());
                 }
                 catch (KeyNotFoundException ex)
                 {
@@ -330,9 +315,8 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Removes the waste-code list; Collect returns null afterwards.
-                    await BlobCache.LocalMachine.InvalidateObject<IWasteCode>(key.ToLower());
+                    await BlobCache.LocalMachine.InvalidateObject<IWasteCode>(MainKey.ToLower());
                 }
                 catch (Exception)
                 {
@@ -374,9 +358,8 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Overwrites the previous category list under "licensecategory".
-                    await BlobCache.LocalMachine.InsertObject(key.ToLower(), data);
+                    await BlobCache.LocalMachine.InsertObject(MainKey.ToLower(), data);
                 }
                 catch (Exception)
                 {
@@ -388,11 +371,9 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Reads the wrapper back under the lowercased key; a missing entry is handled
                     // below.
-                    var data = await BlobCache.LocalMachine.GetObject<ILicenseCategory>(key.ToLower());
-                    return data;
+                    return await BlobCache.LocalMachine.GetObject<ILicenseCategory>(MainKey.ToLower());
                 }
                 catch (KeyNotFoundException ex)
                 {
@@ -405,10 +386,9 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Uses the same lowercased key as Store, so the entry written there is the one
                     // removed.
-                    await BlobCache.LocalMachine.InvalidateObject<ILicenseCategory>(key.ToLower());
+                    await BlobCache.LocalMachine.InvalidateObject<ILicenseCategory>(MainKey.ToLower());
                 }
                 catch (Exception)
                 {
@@ -451,9 +431,8 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Overwrites the last saved location; any exception is caught.
-                    await BlobCache.LocalMachine.InsertObject(key.ToLower(), data);
+                    await BlobCache.LocalMachine.InsertObject(MainKey.ToLower(), data);
                 }
                 catch (Exception)
                 {
@@ -465,10 +444,8 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Returns the saved point as stored, still as strings.
-                    var data = await BlobCache.LocalMachine.GetObject<ILocations>(key.ToLower());
-                    return data;
+                    return await BlobCache.LocalMachine.GetObject<ILocations>(MainKey.ToLower());
                 }
                 catch (KeyNotFoundException ex)
                 {
@@ -480,9 +457,8 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // After this, Collect returns null until a new location is stored.
-                    await BlobCache.LocalMachine.InvalidateObject<ILocations>(key.ToLower());
+                    await BlobCache.LocalMachine.InvalidateObject<ILocations>(MainKey.ToLower());
                 }
                 catch (Exception)
                 {
@@ -527,9 +503,8 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Replaces any earlier signature and app key pair.
-                    await BlobCache.Secure.InsertObject(key.ToLower(), data);
+                    await BlobCache.Secure.InsertObject(MainKey.ToLower(), data);
                 }
                 catch (Exception)
                 {
@@ -541,11 +516,9 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Null from the catch below means nothing is cached; other exceptions reach
                     // the caller.
-                    var data = await BlobCache.Secure.GetObject<ISignatureAppkey>(key.ToLower());
-                    return data;
+                    return await BlobCache.Secure.GetObject<ISignatureAppkey>(MainKey.ToLower());
                 }
                 catch (KeyNotFoundException ex)
                 {
@@ -557,10 +530,9 @@ namespace Shared.Classes.Cache
             {
                 try
                 {
-                    var key = MainKey;
                     // Removes only the signatureappkey entry; the access credential entry is not
                     // affected.
-                    await BlobCache.Secure.InvalidateObject<ISignatureAppkey>(key.ToLower());
+                    await BlobCache.Secure.InvalidateObject<ISignatureAppkey>(MainKey.ToLower());
                 }
                 catch (Exception)
                 {
@@ -602,9 +574,8 @@ namespace Shared.Classes.Cache
 			{
 				try
 				{
-					var key = MainKey;
 					// Overwrites the previously cached profile wrapper; any exception is caught.
-					await BlobCache.LocalMachine.InsertObject(key.ToLower(), data);
+					await BlobCache.LocalMachine.InsertObject(MainKey.ToLower(), data);
 				}
 				catch (Exception)
 				{
@@ -616,11 +587,9 @@ namespace Shared.Classes.Cache
 			{
 				try
 				{
-					var key = MainKey;
 					// Reads the wrapper under "userprofile"; KeyNotFoundException is the only
 					// exception handled.
-					var data = await BlobCache.LocalMachine.GetObject<IUserProfile>(key.ToLower());
-					return data;
+					return await BlobCache.LocalMachine.GetObject<IUserProfile>(MainKey.ToLower());
 				}
 				catch (KeyNotFoundException ex)
 				{
@@ -633,10 +602,9 @@ namespace Shared.Classes.Cache
 			{
 				try
 				{
-					var key = MainKey;
 					// Removes the cached profile; any exception is caught, so the task always
 					// completes.
-					await BlobCache.LocalMachine.InvalidateObject<IUserProfile>(key.ToLower());
+					await BlobCache.LocalMachine.InvalidateObject<IUserProfile>(MainKey.ToLower());
 				}
 				catch (Exception)
 				{

@@ -36,11 +36,7 @@ namespace Shared.Classes.Connection
 
 		public async static Task<bool> CheckServiceReachable()
 		{
-			var result = CrossConnectivity.Current.IsReachable(Shared.Services.WCF.AppAgent.pointAddress, 50000);
-
-			await result;
-
-			return result.Result;
+			return await CrossConnectivity.Current.IsReachable(Shared.Services.WCF.AppAgent.pointAddress, 50000);
 		} 
 	}
 }

@@ -81,9 +81,8 @@ namespace Shared.Classes.Optimizer
             try
             {
                 var provider = CultureInfo.InvariantCulture;
-                DateTime datetime = new DateTime();
                 // Needs a two-digit day and month: 5/3/2020 throws and goes to DateCorrector.
-                datetime = DateTime.ParseExact(dates, "dd/MM/yyyy", provider);
+                DateTime datetime = DateTime.ParseExact(dates, "dd/MM/yyyy", provider);
 
                 return datetime.ToString("dd/MM/yyyy", provider);
             }
@@ -100,8 +99,8 @@ namespace Shared.Classes.Optimizer
 
             if (dates.Length == 3)
             {
-                String day = dates[0].ToString();
-                String month = dates[1].ToString();
+                String day = dates[0];
+                String month = dates[1];
                 // '2020 10:00' gives '2020'; a part shorter than four characters is kept whole.
                 String year = dates[2].Length < 4 ? dates[2] : dates[2].Substring(0, 4);
 

@@ -11,8 +11,7 @@ namespace Shared.Services.Logs {
     public class ErrorLog {
         
         public static void Save(string taskname, Exception exception) {
-            string body = "";
-            body = taskname + " : " + exception.ToString();
+            string body = taskname + " : " + exception.ToString();
             DependencyService.Get<ISaveAndLoad>().SaveTextAsyncAppend("MFORCE_ERROR_LOG.txt", body);
         }
         

@@ -21,7 +21,7 @@ namespace Shared.Services.Logs {
             string osVersion = DependencyService.Get<IMyDevice>().Codename() + " " + DependencyService.Get<IMyDevice>().APIlevel() + "("+ DependencyService.Get<IMyDevice>().Version() + ")";
 
 
-            String errorMsg = exception.Message.ToString();
+            String errorMsg = exception.Message;
             String[] excludes = { "IOException", "EndpointNotFoundException", "WebException", "TimeoutException", "RuntimeException", "ReceiveFailure", "#0x1", "onSaveInstanceState", "endpoint", "SOAP", "timed out", "System error" };
             if (excludes.Any(exclude => errorMsg.Contains(exclude))) {
                 return;

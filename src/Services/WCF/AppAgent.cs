@@ -32,7 +32,7 @@ namespace Shared.Services.WCF
 				var httpBinding = new BasicHttpBinding();
 				httpBinding.Name = "basicHttpBinding";
 				httpBinding.MaxBufferSize = int.MaxValue;
-				httpBinding.MaxReceivedMessageSize = 2147483647;
+				httpBinding.MaxReceivedMessageSize = int.MaxValue;
 				var timeout = new TimeSpan(0, 0, 30);
 				httpBinding.SendTimeout = timeout;
 				httpBinding.OpenTimeout = timeout;
@@ -47,9 +47,7 @@ namespace Shared.Services.WCF
         
         public static ExtractManagerClient openConn()
         {
-            ExtractManagerClient client;
-            client = new ExtractManagerClient(binding, endPoint);
-            return client;
+            return new ExtractManagerClient(binding, endPoint);
         }
         
         public static async Task<LogonResponse> Logon(string username, string password, string domain)
@@ -62,8 +60,8 @@ namespace Shared.Services.WCF
                 if (domain != "") { cont.Domain = domain; }
 				while (true)
 				{
-					IAccessManager clientExtract = new AccessManagerClient(binding, endPoint2);
-					Task<Account.Services.Logon_Service.LogonResponse> res = Task<Account.Services.Logon_Service.LogonResponse>.Factory.FromAsync<AccessCredentials>(clientExtract.BeginLogon, clientExtract.EndLogon, cont, null);
+					IAccessManager clientAccess = new AccessManagerClient(binding, endPoint2);
+					Task<Account.Services.Logon_Service.LogonResponse> res = Task<Account.Services.Logon_Service.LogonResponse>.Factory.FromAsync<AccessCredentials>(clientAccess.BeginLogon, clientAccess.EndLogon, cont, null);
 
 					await Task.WhenAny(res, Task.Delay(TimeOut.Long));
 
@@ -89,8 +87,8 @@ namespace Shared.Services.WCF
 			{
 				while (true)
 				{
-					IAccessManager clientExtract = new AccessManagerClient(binding, endPoint2);
-					Task<string> res = Task<string>.Factory.FromAsync<string>(clientExtract.BeginLogout, clientExtract.EndLogout, signature, null);
+					IAccessManager clientAccess = new AccessManagerClient(binding, endPoint2);
+					Task<string> res = Task<string>.Factory.FromAsync<string>(clientAccess.BeginLogout, clientAccess.EndLogout, signature, null);
 
 					await Task.WhenAny(res, Task.Delay(TimeOut.Short));
 
@@ -603,7 +601,6 @@ namespace Shared.Services.WCF
 		{
 			try
 			{
-				string res = "";
 				Container cont = new Container { Signature = signature, AppKey = appKey, ID = userid, PassKey = oldpass, NewPassKey = newpass };
 				while (true)
 				{
@@ -614,8 +611,7 @@ namespace Shared.Services.WCF
 
 					if (resAsync.IsCompleted && ! resAsync.IsFaulted && ! resAsync.IsCanceled)
     				{
-						res = resAsync.Result.ToString();
-                        return res;
+                        return resAsync.Result.ToString();
     				}
 					else
 					{
@@ -626,8 +622,7 @@ namespace Shared.Services.WCF
 						LoadingPanel.Show(true);
 					}
 				}
-                res = "";
-				return res;
+				return "";
 			}
 			catch (Exception ex) { throw ex; }
 		}
