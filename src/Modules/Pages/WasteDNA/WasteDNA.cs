@@ -35,7 +35,7 @@ namespace Shared.Modules.Pages.WasteDNA
         AbsoluteLayout peakLayout;
         IAccessCredential uc;
         string contCNNo, contTransType, contSerialNo, contRefNo, contDate, contTotalQty, contLocationDetail, contAddress, contState, contCountry, contPIC, contTelNo, contFaxNo, contMobileNo, contEmail, 
-        ID, Name, address, licenseNo, typroflicense, wasteGroup, telNo, faxNo, expiredDate, postalCode, state;
+        ID, Name, address, licenseNo, typeOfLicense, wasteGroup, telNo, faxNo, expiredDate, postalCode, state;
         string[] arrLicenseNo, arrWasteGroup, arrExpiredDate, arrLicenseType;
 
         public WasteDNA()
@@ -59,7 +59,7 @@ namespace Shared.Modules.Pages.WasteDNA
             Name = " - ";
             address = " - ";
             licenseNo = " - ";
-            typroflicense = " - ";
+            typeOfLicense = " - ";
             wasteGroup = " - ";
             telNo = " - ";
             faxNo = " - ";
@@ -616,13 +616,12 @@ namespace Shared.Modules.Pages.WasteDNA
         {
             try
             {
-                bool retry = await Alert.Display(Strings.promptQuitApp, Strings.promptQuitAppTitle, "Yes", "No");
-                if (retry)
+                bool answer = await Alert.Display(Strings.promptQuitApp, Strings.promptQuitAppTitle, "Yes", "No");
+                if (answer)
                 {
                     if (Device.OS == TargetPlatform.Android)
                     {
-                        var CloseApp = DependencyService.Get<IGadget>();
-                        CloseApp.Close_App();
+                        DependencyService.Get<IGadget>().Close_App();
                     }
                 }
             }
@@ -643,11 +642,11 @@ namespace Shared.Modules.Pages.WasteDNA
                 {
                     contCNNo = CNNo;
                     contTransType = contSerialNo = contRefNo = contDate = contTotalQty = " - ";
-                    if (b[0].TransType.Length > 0) { contTransType = b[0].TransType.ToString(); }
-                    if (b[0].SerialNo.Length > 0) { contSerialNo = b[0].SerialNo.ToString(); }
-                    if (b[0].RefNo.Length > 0) { contRefNo = b[0].RefNo.ToString(); }
-                    if (b[0].Dates.Length > 0) { contDate = Shared.Classes.Optimizer.Converter.DateTimeToString(b[0].Dates.ToString()); }
-                    if (b[0].TotalQty.Length > 0) { contTotalQty = b[0].TotalQty.ToString(); }
+                    if (b[0].TransType.Length > 0) { contTransType = b[0].TransType; }
+                    if (b[0].SerialNo.Length > 0) { contSerialNo = b[0].SerialNo; }
+                    if (b[0].RefNo.Length > 0) { contRefNo = b[0].RefNo; }
+                    if (b[0].Dates.Length > 0) { contDate = Shared.Classes.Optimizer.Converter.DateTimeToString(b[0].Dates); }
+                    if (b[0].TotalQty.Length > 0) { contTotalQty = b[0].TotalQty; }
                     ListGenerator(signature, appKey, premiseName);
                 }
                 else
@@ -673,12 +672,12 @@ namespace Shared.Modules.Pages.WasteDNA
                 if (a != null && a.Length > 0)
                 {
                     int cnt = a.Where(n => n.ID == txtReceiverID.Text).Count();
-                    ID = Name = address = licenseNo = typroflicense = wasteGroup = telNo = faxNo = expiredDate = postalCode = state = " - ";
+                    ID = Name = address = licenseNo = typeOfLicense = wasteGroup = telNo = faxNo = expiredDate = postalCode = state = " - ";
                     if (a[0].ID.ToString() != null && a[0].ID.ToString() != "" && a[0].ID.ToString().Length > 1) { ID = a[0].ID.ToString(); }
                     if (a[0].Name.ToString() != null && a[0].Name.ToString() != "" && a[0].Name.ToString().Length > 1) { Name = a[0].Name.ToString(); }
                     if (a[0].Address.ToString() != null && a[0].Address.ToString() != "" && a[0].Address.ToString().Length > 1) { address = a[0].Address.ToString(); }
                     if (a[0].LicenseNo.ToString() != null && a[0].LicenseNo.ToString() != "" && a[0].LicenseNo.ToString().Length > 1) { licenseNo = a[0].LicenseNo.ToString(); }
-                    if (a[0].TypeOfLicense.ToString() != null && a[0].TypeOfLicense.ToString() != "" && a[0].TypeOfLicense.ToString().Length > 1) { typroflicense = a[0].TypeOfLicense.ToString(); }
+                    if (a[0].TypeOfLicense.ToString() != null && a[0].TypeOfLicense.ToString() != "" && a[0].TypeOfLicense.ToString().Length > 1) { typeOfLicense = a[0].TypeOfLicense.ToString(); }
                     if (a[0].WasteGroup.ToString() != null && a[0].WasteGroup.ToString() != "" && a[0].WasteGroup.ToString().Length > 1) { wasteGroup = a[0].WasteGroup.ToString(); }
                     if (a[0].TelNo.ToString() != null && a[0].TelNo.ToString() != "" && a[0].TelNo.ToString().Length > 1) { telNo = a[0].TelNo.ToString(); }
                     if (a[0].FaxNo.ToString() != null && a[0].FaxNo.ToString() != "" && a[0].FaxNo.ToString().Length > 1) { faxNo = a[0].FaxNo.ToString(); }
@@ -697,10 +696,10 @@ namespace Shared.Modules.Pages.WasteDNA
                         arrExpiredDate = queryExp.ToArray<string>();
                         licenseNo = string.Join("|", arrLicenseNo);
                         wasteGroup = string.Join("|", arrWasteGroup);
-                        typroflicense = string.Join("|", arrLicenseType);
+                        typeOfLicense = string.Join("|", arrLicenseType);
                         expiredDate = string.Join("|", arrExpiredDate);
                     }
-                    await Navigation.PushAsync(new Shared.Modules.Pages.Premise.PremiseSearchDetail(Name, ID, Name, address, postalCode, state, telNo, faxNo, licenseNo, expiredDate, typroflicense, wasteGroup, Enumerables.Types.Premise), true);
+                    await Navigation.PushAsync(new Shared.Modules.Pages.Premise.PremiseSearchDetail(Name, ID, Name, address, postalCode, state, telNo, faxNo, licenseNo, expiredDate, typeOfLicense, wasteGroup, Enumerables.Types.Premise), true);
                 }
                 else
                 {

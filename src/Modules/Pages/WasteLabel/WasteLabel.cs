@@ -6,8 +6,6 @@ namespace Shared.Modules.Pages.WasteLabel
     using Services = Shared.Services;
     using MoreLinq;  
      
-    using European = Shared.Services.WCF.AppAgent;
-
     using LocalCache = Shared.Classes.Cache.cxCache;
     using Shared.Classes;
     using Shared.Classes.Cache;
@@ -514,7 +512,7 @@ namespace Shared.Modules.Pages.WasteLabel
                 {
                     LoadingPanel.Show(true);
 
-                    var container_companyArray = await European.ListPremiseByBizregID(signature, appkey, premiseID, premiseName);
+                    var container_companyArray = await AppAgent.ListPremiseByBizregID(signature, appkey, premiseID, premiseName);
 
                     LoadingPanel.Show(false);
 
@@ -552,13 +550,11 @@ namespace Shared.Modules.Pages.WasteLabel
 
                     if (result != null && !string.IsNullOrEmpty(result))
                     {
-                        var strResult = result;
-                        
                         string[] resultArr = new string[3];
 
-                        if (strResult.Contains("-"))
+                        if (result.Contains("-"))
                         {
-                            resultArr = strResult.Split('-');
+                            resultArr = result.Split('-');
 
                             if (resultArr.Length == 2)
                             {
@@ -579,7 +575,7 @@ namespace Shared.Modules.Pages.WasteLabel
                                 Alert.Display(Strings.InvalidBarcodeMessage, Strings.InvalidBarcodeTitle, "OK");
                             }
                         }
-                        else if (strResult.Contains("|"))
+                        else if (result.Contains("|"))
                         {
                             var scanAgain = await Alert.Display(Strings.InvalidBarcodeMessage, Strings.InvalidBarcodeTitle, "Retry", "Cancel");
                             if (scanAgain)
@@ -594,7 +590,7 @@ namespace Shared.Modules.Pages.WasteLabel
                         }
                         else
                         {
-                            txtPremiseID.Text = strResult;
+                            txtPremiseID.Text = result;
 
                             if (txtPremiseID.Text != "" && lblWasteCode.Text != " - " && lblWasteType.Text != " - ")
                             {
@@ -633,7 +629,7 @@ namespace Shared.Modules.Pages.WasteLabel
         {
             try
             {
-                var containerCompanyArray = await European.GetNotification(signature, appKey, premiseid, premisename, itemcode, itemtype);
+                var containerCompanyArray = await AppAgent.GetNotification(signature, appKey, premiseid, premisename, itemcode, itemtype);
 
                 LoadingPanel.Show(false);
 
