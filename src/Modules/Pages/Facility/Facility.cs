@@ -45,7 +45,7 @@ namespace Shared.Modules.Pages.Facility
         List<Container_LicenseCategory> listLC = new List<Container_LicenseCategory>();
 
         string contSignature, contAppKey, contStateCode, contCityCode, contAreaCode, contWasteCode, contTypeOfLicense, contLicenseCategory, contCategory, contType;
-        Container_Transaction[] transaction, transactionArea;
+        Container_Transaction[] cities, areas;
         IFormatProvider provider = CultureInfo.InvariantCulture;
 
         List<FACILITY> contFacilityOffline = new List<FACILITY>();
@@ -522,19 +522,19 @@ namespace Shared.Modules.Pages.Facility
                     List<string> listParam = new List<string>();
 
                     if(offSiteRecoveryFacilityPicker.SelectedIndex != -1)
-                    listParam.Add(offSiteRecoveryFacilityPicker.Items[offSiteRecoveryFacilityPicker.SelectedIndex].ToString());
+                    listParam.Add(offSiteRecoveryFacilityPicker.Items[offSiteRecoveryFacilityPicker.SelectedIndex]);
                     if(categoryFacilityPicker.SelectedIndex != -1)
-                    listParam.Add(categoryFacilityPicker.Items[categoryFacilityPicker.SelectedIndex].ToString());
+                    listParam.Add(categoryFacilityPicker.Items[categoryFacilityPicker.SelectedIndex]);
                     if(districtPicker.SelectedIndex != -1)
-                    listParam.Add(districtPicker.Items[districtPicker.SelectedIndex].ToString());
+                    listParam.Add(districtPicker.Items[districtPicker.SelectedIndex]);
                     if(areaPicker.SelectedIndex != -1)
-                    listParam.Add(areaPicker.Items[areaPicker.SelectedIndex].ToString());
+                    listParam.Add(areaPicker.Items[areaPicker.SelectedIndex]);
                     if(statePicker.SelectedIndex != -1)
-                    listParam.Add(statePicker.Items[statePicker.SelectedIndex].ToString());
+                    listParam.Add(statePicker.Items[statePicker.SelectedIndex]);
                     if(typeOfLicensePicker.SelectedIndex != -1)
-                    listParam.Add(typeOfLicensePicker.Items[typeOfLicensePicker.SelectedIndex].ToString());
+                    listParam.Add(typeOfLicensePicker.Items[typeOfLicensePicker.SelectedIndex]);
                     if(wasteCodePicker.SelectedIndex != -1)
-                    listParam.Add(wasteCodePicker.Items[wasteCodePicker.SelectedIndex].ToString());
+                    listParam.Add(wasteCodePicker.Items[wasteCodePicker.SelectedIndex]);
 
                     listParam.Add(txtPremiseName.Text);
                     listParam.Add(txtLicenseNo.Text);
@@ -847,7 +847,7 @@ namespace Shared.Modules.Pages.Facility
                     try {
                         if (districtPicker.SelectedIndex > -1)
                         {
-                            contCityCode = transaction[districtPicker.SelectedIndex].CityCode.ToString();
+                            contCityCode = cities[districtPicker.SelectedIndex].CityCode.ToString();
                             PopulateArea(contStateCode, contCityCode);
                         }
                    }
@@ -861,7 +861,7 @@ namespace Shared.Modules.Pages.Facility
                     try {
                         if (areaPicker.SelectedIndex > -1)
                         {
-                            contAreaCode = transactionArea[areaPicker.SelectedIndex].AreaCode.ToString();
+                            contAreaCode = areas[areaPicker.SelectedIndex].AreaCode.ToString();
                         }
                     }
 
@@ -1194,16 +1194,15 @@ namespace Shared.Modules.Pages.Facility
 	        {
 
 		        var cacheLogin = await cxCache.AccessCredential.Collect();
-                var cacheState = App.cachedState = await cxCache.State.Collect();
+                App.cachedState = await cxCache.State.Collect();
 
                 if (App.cachedState == null)
                 {
 
                     LoadingPanel.Show(true);
-                    var contState = await AppAgent.GetState(contSignature, contAppKey);
+                    var result = await AppAgent.GetState(contSignature, contAppKey);
                     LoadingPanel.Show(false);
 
-                    var result = contState;
                     if (result != null && result.Length > 0)
                     {
                         await cxCache.State.Store(cxCache.State.container(result));
@@ -1251,13 +1250,12 @@ namespace Shared.Modules.Pages.Facility
             try
             {
                 LoadingPanel.Show(true);
-                var contCity = await AppAgent.GetCity(contSignature, contAppKey, statecode);
+                var result = await AppAgent.GetCity(contSignature, contAppKey, statecode);
                 LoadingPanel.Show(false);
 
-                var result = contCity;
                 if (result != null && result.Length > 0)
                 {
-                    transaction = result;
+                    cities = result;
                     districtPicker.Items.Clear();
 
                     foreach (var s in result)
@@ -1286,13 +1284,12 @@ namespace Shared.Modules.Pages.Facility
             try
             {
                 LoadingPanel.Show(true);
-                var contArea = await AppAgent.GetArea(contSignature, contAppKey, statecode, citycode);
+                var result = await AppAgent.GetArea(contSignature, contAppKey, statecode, citycode);
                 LoadingPanel.Show(false);
 
-                var result = contArea;
                 if (result != null && result.Length > 0)
                 {
-                    transactionArea = result;
+                    areas = result;
                     areaPicker.Items.Clear();
 
                     foreach (var s in result)
@@ -1320,15 +1317,14 @@ namespace Shared.Modules.Pages.Facility
         {
             try
             {
-                var cacheWasteCode = App.cachedWasteCode = await cxCache.WasteCode.Collect();
+                App.cachedWasteCode = await cxCache.WasteCode.Collect();
 
                 if (App.cachedWasteCode == null)
                 {
                     LoadingPanel.Show(true);
-                    var contWasteCode = await AppAgent.GetWasteCode(contSignature, contAppKey);
+                    var result = await AppAgent.GetWasteCode(contSignature, contAppKey);
                     LoadingPanel.Show(false);
 
-                    var result = contWasteCode;
                     if (result != null && result.Length > 0)
                     {
                         await cxCache.WasteCode.Store(cxCache.WasteCode.container(result));
@@ -1370,15 +1366,14 @@ namespace Shared.Modules.Pages.Facility
         {
             try
             {
-                var cacheTypeOfLicense = App.cachedTypeOfLicense = await cxCache.TypeOfLicense.Collect();
+                App.cachedTypeOfLicense = await cxCache.TypeOfLicense.Collect();
 
                 if (App.cachedTypeOfLicense == null)
                 {
                     LoadingPanel.Show(true);
-                    var contTypeOfLicense = await AppAgent.GetTypeOfLicense(contSignature, contAppKey);
+                    var result = await AppAgent.GetTypeOfLicense(contSignature, contAppKey);
                     LoadingPanel.Show(false);
 
-                    var result = contTypeOfLicense;
                     if (result != null && result.Length > 0)
                     {
                         await cxCache.TypeOfLicense.Store(cxCache.TypeOfLicense.container(result));
@@ -1423,15 +1418,14 @@ namespace Shared.Modules.Pages.Facility
             {
                 if (listLC.Count <= 0)
                 {
-                    var cachedLicenseCategory = App.cachedLicenseCategory = await cxCache.LicenseCategory.Collect();
+                    App.cachedLicenseCategory = await cxCache.LicenseCategory.Collect();
 
                     if (App.cachedLicenseCategory == null)
                     {
                         LoadingPanel.Show(true);
-                        var contLicenseCategory = await AppAgent.GetLicenseCategory(contSignature, contAppKey);
+                        var result = await AppAgent.GetLicenseCategory(contSignature, contAppKey);
                         LoadingPanel.Show(false);
 
-                        var result = contLicenseCategory;
                         if (result != null && result.Length > 0)
                         {
                             await cxCache.LicenseCategory.Store(cxCache.LicenseCategory.container(result));
@@ -1471,10 +1465,8 @@ namespace Shared.Modules.Pages.Facility
                     !string.IsNullOrEmpty(vehicleno) || !string.IsNullOrEmpty(itemcode) || !string.IsNullOrEmpty(contcategory) || !string.IsNullOrEmpty(conttype))
                 {
                     LoadingPanel.Show(true);
-                    container_company[] p = await AppAgent.GetFacilityData(signature, appKey, premiseid, premisename, statecode, citycode, areacode, licenseno, typeoflicense, licensecategory, vehicleno, itemcode, contcategory, conttype);
+                    var result = await AppAgent.GetFacilityData(signature, appKey, premiseid, premisename, statecode, citycode, areacode, licenseno, typeoflicense, licensecategory, vehicleno, itemcode, contcategory, conttype);
                     LoadingPanel.Show(false);
-
-                    var result = p;
 
                     if (result != null && result.Length > 0)
                     {

@@ -12,7 +12,7 @@ namespace Shared.Modules.Pages.Facility
 	public class FacilitySearchResult:  ContentPage 
 	{
 
-		StackLayout licenseNoLayout, tipeOfLicense, premiseNameLayout, allLayout;
+		StackLayout licenseNoLayout, typeOfLicenseLayout, premiseNameLayout, allLayout;
 		string contPageTitle = "";
 		container_company[] contCompany ;
 		string id = " - " ;
@@ -27,7 +27,7 @@ namespace Shared.Modules.Pages.Facility
 		string typeoflicense = " - " ;
 		string wastegroup = " - " ;
 
-		public ListView FacilitySearchResultResultLV { get; set; }
+		public ListView FacilitySearchResultLV { get; set; }
 
 		public FacilitySearchResult (string pageTitle , container_company[] company  )
 		{
@@ -62,7 +62,7 @@ namespace Shared.Modules.Pages.Facility
 							}
 					};
 
-				tipeOfLicense = new StackLayout
+				typeOfLicenseLayout = new StackLayout
 					{
 						Spacing = 0,
 						Padding = new Thickness (5, 5, 5, 5),
@@ -121,17 +121,17 @@ namespace Shared.Modules.Pages.Facility
 						Children = 
 							{   
 								licenseNoLayout,
-								tipeOfLicense,
+								typeOfLicenseLayout,
 								premiseNameLayout,
 							}
 					};
 
-				FacilitySearchResultResultLV= new PremiseSearchResult (typeof(Modules.DataTemplates.Facility.FacilitySearchResult));
-				FacilitySearchResultResultLV.ItemsSource = contCompany;
-				FacilitySearchResultResultLV.IsPullToRefreshEnabled = true;
-				FacilitySearchResultResultLV.RefreshCommand = new Command (() => {
-					FacilitySearchResultResultLV.ItemsSource = contCompany;
-					FacilitySearchResultResultLV.IsRefreshing = false;
+				FacilitySearchResultLV= new PremiseSearchResult (typeof(Modules.DataTemplates.Facility.FacilitySearchResult));
+				FacilitySearchResultLV.ItemsSource = contCompany;
+				FacilitySearchResultLV.IsPullToRefreshEnabled = true;
+				FacilitySearchResultLV.RefreshCommand = new Command (() => {
+					FacilitySearchResultLV.ItemsSource = contCompany;
+					FacilitySearchResultLV.IsRefreshing = false;
 				}); 
 
 				StackLayout allLayout1 = new StackLayout
@@ -143,14 +143,14 @@ namespace Shared.Modules.Pages.Facility
 						Children = 
 							{   
 								allLayout,
-								FacilitySearchResultResultLV,
+								FacilitySearchResultLV,
 							}
 					};
 
 
 				Content = allLayout1;
 
-				FacilitySearchResultResultLV.ItemSelected += (sender, e) => { OnSelection (sender, e); };
+				FacilitySearchResultLV.ItemSelected += (sender, e) => { OnSelection (sender, e); };
 
 			}
 			catch(Exception ex)  
@@ -189,7 +189,7 @@ namespace Shared.Modules.Pages.Facility
 				if (company.State != null && company.State != "" && company.State.Length > 1) {state = company.State;}
 				if (company.TelNo != null && company.TelNo != "" && company.TelNo.Length > 1) {telno = company.TelNo;}
 				if (company.FaxNo != null && company.FaxNo != "" && company.FaxNo.Length > 1) {faxno = company.FaxNo;}
-				if (company.ExpiredDate != null && company.ExpiredDate != "" && company.ExpiredDate.Length > 1) {expireddate = Shared.Classes.Optimizer.Converter.DateTimeToString (company.ExpiredDate.ToString ());}
+				if (company.ExpiredDate != null && company.ExpiredDate != "" && company.ExpiredDate.Length > 1) {expireddate = Shared.Classes.Optimizer.Converter.DateTimeToString (company.ExpiredDate);}
 				if (company.TypeOfLicense != null && company.TypeOfLicense != "" && company.TypeOfLicense.Length > 1) {typeoflicense = company.TypeOfLicense;}
 				if (company.LicenseNo != null && company.LicenseNo != "" && company.LicenseNo.Length > 1) {licenseNo = company.LicenseNo;}
 				if (company.WasteGroup != null && company.WasteGroup != "" && company.WasteGroup.Length > 1) {wastegroup = company.WasteGroup;}
