@@ -86,7 +86,7 @@ namespace Shared.Modules.Pages.Inventory
                     TextColor = Shared.Settings.Styles.Colors.Background.DarkGray
                 };
 
-                var icoWastceCode = new Image
+                var icoWasteCode = new Image
                 {
                     Source = Shared.Classes.Optimizer.Image.FromFile("ic_wasteCode"),
                     Aspect = Aspect.AspectFit,
@@ -126,7 +126,7 @@ namespace Shared.Modules.Pages.Inventory
                     HeightRequest = 70,
                     WidthRequest = 70,
 
-                    Children = { icoWastceCode }
+                    Children = { icoWasteCode }
                 };
 
                 var icoInventorySearchLayout = new StackLayout

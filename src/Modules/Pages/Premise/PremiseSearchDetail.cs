@@ -785,19 +785,18 @@ namespace Shared.Modules.Pages.Premise
                 };
                 #endregion
                 #region Gesture Event
-                TapGestureRecognizer btnInv_Clicked = new TapGestureRecognizer();
-                TapGestureRecognizer btnLicense_Clicked = new TapGestureRecognizer();
+                TapGestureRecognizer tgrViewInventory = new TapGestureRecognizer();
+                TapGestureRecognizer tgrLicenseInfo = new TapGestureRecognizer();
                 TapGestureRecognizer tgrCallTelNo = new TapGestureRecognizer();
 
-                btnInv_Clicked.Tapped += async (s, e) =>
+                tgrViewInventory.Tapped += async (s, e) =>
                 {
-                    var tmpToken = await cxCache.AccessCredential.Collect();
-                    App.cachedAccessCredential = tmpToken;
+                    App.cachedAccessCredential = await cxCache.AccessCredential.Collect();
 
                     await this.Navigation.PushAsync(new Inventory.Inventory(App.cachedAccessCredential.Signature, App.cachedAccessCredential.AppKey, premiseID, premiseName), true);
                 };
 
-                btnLicense_Clicked.Tapped += async (s, e) =>
+                tgrLicenseInfo.Tapped += async (s, e) =>
                 {
                     if (contTypeResult != Types.Facility && strLicenseNo.Contains("|"))
                          await PopulateLicenseInfo();
@@ -811,8 +810,8 @@ namespace Shared.Modules.Pages.Premise
                     }
                 };
 
-                btnViewInventory.GestureRecognizers.Add(btnInv_Clicked);
-                licenseInfoHeader.GestureRecognizers.Add(btnLicense_Clicked);
+                btnViewInventory.GestureRecognizers.Add(tgrViewInventory);
+                licenseInfoHeader.GestureRecognizers.Add(tgrLicenseInfo);
                 lblTelNo.GestureRecognizers.Add(tgrCallTelNo);
                 #endregion
             }
@@ -863,7 +862,7 @@ namespace Shared.Modules.Pages.Premise
                 List<String> tempExpiredDate = new List<string>();
                 for (int i = 0; i < arrExpiredDate.Length; i++)
                 {
-                    expireddate = Converter.DateTimeToString(arrExpiredDate[i].ToString());
+                    expireddate = Converter.DateTimeToString(arrExpiredDate[i]);
                     tempExpiredDate.Add(expireddate);
                 }
 
@@ -873,7 +872,7 @@ namespace Shared.Modules.Pages.Premise
                 #region Distribute strings into classes
                 for (int i = 0; i < arrLicenseNo.Length; i++)
                 {
-                    listLI.Add(new Container_LicenseInfo() { LicenseNo = arrLicenseNo[i].ToString(), TypeOfLicense = arrTypeOfLicense[i].ToString(), WasteGroup = arrWasteGroup[i].ToString(), ExpiredDate = contExpiredDate[i].ToString()});
+                    listLI.Add(new Container_LicenseInfo() { LicenseNo = arrLicenseNo[i], TypeOfLicense = arrTypeOfLicense[i], WasteGroup = arrWasteGroup[i], ExpiredDate = contExpiredDate[i]});
                 }
                 #endregion
 

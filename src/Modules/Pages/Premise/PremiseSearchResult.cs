@@ -259,15 +259,10 @@ namespace Shared.Modules.Pages.Premise
 
                 if (countID > 1)
                 {
-                    var arrSummonList1 = contCompany.Where(y => y.ID == company.ID).Select(y => y.LicenseNo);
-                    var arrSummonList2 = contCompany.Where(y => y.ID == company.ID).Select(y => y.WasteGroup);
-                    var arrSummonList3 = contCompany.Where(y => y.ID == company.ID).Select(y => y.TypeOfLicense);
-                    var arrSummonList4 = contCompany.Where(y => y.ID == company.ID).Select(y => y.ExpiredDate);
-
-                    arrLicenseNo = arrSummonList1.ToArray();
-                    arrWasteGroup = arrSummonList2.ToArray();
-                    arrLicenseType = arrSummonList3.ToArray();
-                    arrExpiredDate = arrSummonList4.ToArray();
+                    arrLicenseNo = contCompany.Where(y => y.ID == company.ID).Select(y => y.LicenseNo).ToArray();
+                    arrWasteGroup = contCompany.Where(y => y.ID == company.ID).Select(y => y.WasteGroup).ToArray();
+                    arrLicenseType = contCompany.Where(y => y.ID == company.ID).Select(y => y.TypeOfLicense).ToArray();
+                    arrExpiredDate = contCompany.Where(y => y.ID == company.ID).Select(y => y.ExpiredDate).ToArray();
 
                     licenseNo = string.Join("|", arrLicenseNo);
                     wastegroup = string.Join("|", arrWasteGroup);
