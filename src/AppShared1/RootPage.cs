@@ -96,7 +96,7 @@ namespace AppShared1
 
                         string[] temp = param.stringParameter.Split('|');
 
-                        profileName = temp[0].ToString().ToUpper();
+                        profileName = temp[0].ToUpper();
                         if (profileName.Length >= 50)
                         {
                             profileName = profileName.Substring(0, 50) + "...";
@@ -107,7 +107,7 @@ namespace AppShared1
 
                         mainDrawer.profileName.Text = profileName;
 
-                        mainDrawer.stateName.Text = temp[1].ToString().ToUpper();
+                        mainDrawer.stateName.Text = temp[1].ToUpper();
 
                     }
 
@@ -228,7 +228,7 @@ namespace AppShared1
 
                 mainDrawer.Menu.SelectedItem = Shared.Classes.Components.ListViews.Drawer.Main.data[0];
                 if (result != null)
-                    Alert.Display(result.ToString(), Strings.promptLogoutAppTitle, "OK");
+                    Alert.Display(result, Strings.promptLogoutAppTitle, "OK");
 
                 await cxCache.AccessCredential.Dump();
 

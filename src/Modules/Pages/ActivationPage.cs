@@ -219,7 +219,7 @@ namespace Shared.Modules.Pages
         {
             try
             { 
-                if (this.contUserStatus == default(UserStatus))
+                if (this.contUserStatus == UserStatus.AccessRequest)
                 {
                     this.lblStatus.Text = "Access Request";
                     this.lblStatus.TextColor = Color.White;

@@ -186,8 +186,8 @@ namespace Shared.Modules.Pages
 
                     if (Connectivity.isConnected == true)
                     {
-                        var CacheAccessCredential = cachedAccessCredential = await cxCache.AccessCredential.Collect();
-                        var CachesignatureAppkey = cachedSignatureAppkey = await cxCache.SignatureAppkey.Collect();
+                        cachedAccessCredential = await cxCache.AccessCredential.Collect();
+                        cachedSignatureAppkey = await cxCache.SignatureAppkey.Collect();
 
                         if (txtOldPass.Text == cachedAccessCredential.Password)
                         {
@@ -239,16 +239,16 @@ namespace Shared.Modules.Pages
                 LoadingPanel.Show(false);
                 if (res != null)
                 {
-                    if (res.ToString() == "Password Successfully Updated")
+                    if (res == "Password Successfully Updated")
                     {
-                        var Cache = cachedAccessCredential = await cxCache.AccessCredential.Collect();
+                        cachedAccessCredential = await cxCache.AccessCredential.Collect();
                         cachedAccessCredential.Password = txtNewPass.Text;
                         await cxCache.AccessCredential.Store(cachedAccessCredential);
                         getSignature(cachedAccessCredential.Username, txtNewPass.Text, "elritra");
                     }
                     else
                     {
-                        Alert.Display(res.ToString(), "Update Password", "OK");
+                        Alert.Display(res, "Update Password", "OK");
                     }
                 }
             }
@@ -265,14 +265,14 @@ namespace Shared.Modules.Pages
             try
             {
                 LoadingPanel.Show(true);
-                var x = await AppAgent.Logon(username, password, domain);
+                var logon = await AppAgent.Logon(username, password, domain);
 
                 LoadingPanel.Show(false);
-                if (x != null)
+                if (logon != null)
                 {
-                    if (x.Signature != null && x.Signature != "")
+                    if (logon.Signature != null && logon.Signature != "")
                     {
-                        var signature = x.Signature;
+                        var signature = logon.Signature;
                         await cxCache.AccessCredential.Store(cxCache.AccessCredential.container(signature, cachedAccessCredential.AppKey, cachedAccessCredential.Username, txtNewPass.Text, cachedAccessCredential.StateCode, cachedAccessCredential.StateDesc, DateTime.Now.ToString("dd/MM/yyyy"), cachedSignatureAppkey.Nickname));
                         await cxCache.SignatureAppkey.Store(cxCache.SignatureAppkey.container(signature, cachedAccessCredential.AppKey, cachedAccessCredential.Nickname, cachedAccessCredential.StateDesc));
                         Alert.Display("Password updated successfully.", "Password Updated", "OK");
@@ -350,8 +350,8 @@ namespace Shared.Modules.Pages
         {
             if (Connectivity.isConnected == true)
             {
-                var CacheAccessCredential = cachedAccessCredential = await cxCache.AccessCredential.Collect();
-                var CachesignatureAppkey = cachedSignatureAppkey = await cxCache.SignatureAppkey.Collect();
+                cachedAccessCredential = await cxCache.AccessCredential.Collect();
+                cachedSignatureAppkey = await cxCache.SignatureAppkey.Collect();
 
                 if (txtOldPass.Text == cachedAccessCredential.Password)
                 {

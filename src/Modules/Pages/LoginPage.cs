@@ -99,7 +99,7 @@ namespace Shared.Modules.Pages
 				txtUsername = new cxEntry{
 					Placeholder = "Username",
 					TextColor = Color.Gray,
-					WidthRequest = (int)Device.OnPlatform(175, 195, 0),
+					WidthRequest = Device.OnPlatform(175, 195, 0),
 					FontFamily = Fonts.BaseLight,
 					PlaceholderTextColor = Color.Gray,
 					FontSize = 20,
@@ -111,7 +111,7 @@ namespace Shared.Modules.Pages
 				AbsoluteLayout.SetLayoutBounds(txtUsername, new Rectangle(0.5f, 0.5f, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
 				layoutEntryUsername.Children.Add(boxEntryUsername);
 				layoutEntryUsername.Children.Add(txtUsername);
-				StackLayout LayoutUsername = new StackLayout {
+				StackLayout rowUsername = new StackLayout {
 					Spacing = 4,
 					HorizontalOptions = LayoutOptions.FillAndExpand,
 					VerticalOptions = LayoutOptions.FillAndExpand,
@@ -157,7 +157,7 @@ namespace Shared.Modules.Pages
 				txtPassword = new cxEntry{
 					Placeholder = "Password",
 					TextColor = Color.Gray,
-					WidthRequest = (int)Device.OnPlatform(175, 195, 0),
+					WidthRequest = Device.OnPlatform(175, 195, 0),
 					IsPassword = true,
 					FontFamily = Fonts.BaseLight,
 					PlaceholderTextColor = Color.Gray,
@@ -170,7 +170,7 @@ namespace Shared.Modules.Pages
 				AbsoluteLayout.SetLayoutBounds(txtPassword, new Rectangle(0.5f, 0.5f, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
 				layoutEntryPassword.Children.Add(boxEntryPassword);
 				layoutEntryPassword.Children.Add(txtPassword);
-				StackLayout LayoutPassword = new StackLayout {
+				StackLayout rowPassword = new StackLayout {
 					Spacing = 4,
 					HorizontalOptions = LayoutOptions.FillAndExpand,
 					VerticalOptions = LayoutOptions.FillAndExpand,
@@ -195,8 +195,8 @@ namespace Shared.Modules.Pages
 					HorizontalOptions = LayoutOptions.FillAndExpand,
 					VerticalOptions = LayoutOptions.FillAndExpand,
 					Children = {
-						LayoutUsername,
-						LayoutPassword
+						rowUsername,
+						rowPassword
 					}
 				};
 
@@ -292,13 +292,13 @@ namespace Shared.Modules.Pages
 		{
 			try{
 				LoadingPanel.Show();
-				var p_getSignature = await AppAgent.Logon(username, password, domain);
-				if (p_getSignature != null)
+				var logon = await AppAgent.Logon(username, password, domain);
+				if (logon != null)
 				{
-					if(!string.IsNullOrEmpty(p_getSignature.Signature)){
+					if(!string.IsNullOrEmpty(logon.Signature)){
 						string phoneModel =  DependencyService.Get<IMyDevice>().PhoneModel();
 						IMEI = DependencyService.Get<IMyDevice>().IMEI();
-						signature = p_getSignature.Signature;  
+						signature = logon.Signature;  
 						Login(signature, IMEI, username, password,IMEI,"2",phoneModel);
 					}else{
 						LoadingPanel.Show(false);
@@ -317,18 +317,18 @@ namespace Shared.Modules.Pages
 		private async void Login(string signature, string appKey, string username, string password, string deviceID, string deviceType, string deviceBrand)
 		{
 			try{
-				var p_Login = await AppAgent.ListLogin(signature, appKey, username, password, deviceID, deviceType, deviceBrand);
+				var userProfile = await AppAgent.ListLogin(signature, appKey, username, password, deviceID, deviceType, deviceBrand);
 
-				if (p_Login != null)
+				if (userProfile != null)
 				{
-					mActive = p_Login.mActive;
-					verifyStatus = p_Login.VerifyStatus;
-					verifyKey = p_Login.VerifyKey;
-					stateCode = p_Login.StateCode;
-					stateDesc = p_Login.StateDesc;
-					nickName = p_Login.Nickname;
-					contRes = p_Login;
-					await cxCache.UserProfile.Store (cxCache.UserProfile.container (p_Login));
+					mActive = userProfile.mActive;
+					verifyStatus = userProfile.VerifyStatus;
+					verifyKey = userProfile.VerifyKey;
+					stateCode = userProfile.StateCode;
+					stateDesc = userProfile.StateDesc;
+					nickName = userProfile.Nickname;
+					contRes = userProfile;
+					await cxCache.UserProfile.Store (cxCache.UserProfile.container (userProfile));
 
 					if (checkMActive(mActive)){
 						checkUserVerify(verifyStatus, verifyKey);
@@ -423,8 +423,8 @@ namespace Shared.Modules.Pages
 
 				LoadingPanel.Show(false);
 				if (response != null ){
-					var count = database.Query <PREMISE> ("SELECT * FROM PREMISE LIMIT 100");
-					if (count.Count > 0){
+					var premises = database.Query <PREMISE> ("SELECT * FROM PREMISE LIMIT 100");
+					if (premises.Count > 0){
 						await cxCache.AccessCredential.Store (cxCache.AccessCredential.container (
 							signature, 
 							IMEI, 

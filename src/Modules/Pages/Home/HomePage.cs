@@ -39,7 +39,7 @@ namespace Shared.Modules.Pages.Home
                 dp = new DownloadProgress();
 
                 this.Title = "Premise Search";
-                AbsoluteLayout _absLayout = new AbsoluteLayout()
+                AbsoluteLayout layoutBase = new AbsoluteLayout()
                 {
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.FillAndExpand,
@@ -58,7 +58,7 @@ namespace Shared.Modules.Pages.Home
                     HeightRequest = 100,
                     WidthRequest = 150
                 };
-                AbsoluteLayout absLayout = new AbsoluteLayout()
+                AbsoluteLayout layoutPremiseID = new AbsoluteLayout()
                 {
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.FillAndExpand
@@ -90,16 +90,16 @@ namespace Shared.Modules.Pages.Home
                 AbsoluteLayout.SetLayoutFlags(txtPremiseID, AbsoluteLayoutFlags.PositionProportional);
                 AbsoluteLayout.SetLayoutBounds(txtPremiseID, new Rectangle(0.5, 0.5, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
 
-                absLayout.Children.Add(boxPremID);
-                absLayout.Children.Add(txtPremiseID);
+                layoutPremiseID.Children.Add(boxPremID);
+                layoutPremiseID.Children.Add(txtPremiseID);
 
                 StackLayout stBodyPremise = new StackLayout()
                 {
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.FillAndExpand,
                 };
-                stBodyPremise.Children.Add(absLayout);
-                AbsoluteLayout absLayout1 = new AbsoluteLayout()
+                stBodyPremise.Children.Add(layoutPremiseID);
+                AbsoluteLayout layoutPremiseName = new AbsoluteLayout()
                 {
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.FillAndExpand,
@@ -130,13 +130,13 @@ namespace Shared.Modules.Pages.Home
                 AbsoluteLayout.SetLayoutFlags(txtPremiseName, AbsoluteLayoutFlags.PositionProportional);
                 AbsoluteLayout.SetLayoutBounds(txtPremiseName, new Rectangle(0.5, 0.5, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
 
-                absLayout1.Children.Add(boxPremName);
-                absLayout1.Children.Add(txtPremiseName);
+                layoutPremiseName.Children.Add(boxPremName);
+                layoutPremiseName.Children.Add(txtPremiseName);
                 StackLayout stBodyName = new StackLayout()
                 {
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.FillAndExpand,
-                    Children = { absLayout1 }
+                    Children = { layoutPremiseName }
                 };
 
                 cxLabel lblSearch = new cxLabel()
@@ -184,9 +184,9 @@ namespace Shared.Modules.Pages.Home
                 AbsoluteLayout.SetLayoutFlags(stBottom, AbsoluteLayoutFlags.PositionProportional);
                 AbsoluteLayout.SetLayoutBounds(stBottom, new Rectangle(0.5f, 1f, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
 
-                _absLayout.Children.Add(imgBG);
-                _absLayout.Children.Add(imgLogo);
-                _absLayout.Children.Add(stQuery);
+                layoutBase.Children.Add(imgBG);
+                layoutBase.Children.Add(imgLogo);
+                layoutBase.Children.Add(stQuery);
 
                 StackLayout stBody = new StackLayout()
                 {
@@ -194,7 +194,7 @@ namespace Shared.Modules.Pages.Home
                     Spacing = 0,
                     VerticalOptions = LayoutOptions.FillAndExpand,
                     HorizontalOptions = LayoutOptions.FillAndExpand,
-                    Children = { _absLayout, stBottom }
+                    Children = { layoutBase, stBottom }
                 };
                 //CONTENT
                 PopUpBase = new cxPopupLayout()
@@ -225,7 +225,7 @@ namespace Shared.Modules.Pages.Home
                 };
                 //TOOLBAR
                 ToolbarItem tbiReset = Toolbar.Primary("Reset", "ic_recycle_bin.png", new Command(() => { txtPremiseID.Text = ""; txtPremiseName.Text = ""; }));
-                ToolbarItem tboCredential = Toolbar.Primary("Check For Update", "ic_update.png", new Command(() =>
+                ToolbarItem tbiUpdate = Toolbar.Primary("Check For Update", "ic_update.png", new Command(() =>
                 {
                     if (Connectivity.isConnected)
                     {
@@ -237,7 +237,7 @@ namespace Shared.Modules.Pages.Home
                     }
                 }));
                 ToolbarItems.Add(tbiReset);
-                ToolbarItems.Add(tboCredential);
+                ToolbarItems.Add(tbiUpdate);
                 //BUTTON
                 var GesSearch = new TapGestureRecognizer();
                 GesSearch.NumberOfTapsRequired = 1;
@@ -419,7 +419,7 @@ namespace Shared.Modules.Pages.Home
                         bool promptUpdate = await Alert.Display(Strings.AutoUpdatePrompt, "Record Update", "Yes", "No");
                         if (promptUpdate)
                         {
-                            bool bakeUpdate = false;
+                            bool retry = false;
                             do
                             {
                                 if (Connectivity.isConnected)
@@ -429,11 +429,11 @@ namespace Shared.Modules.Pages.Home
                                 }
                                 else
                                 {
-                                    bakeUpdate = await Alert.Display(Strings.NoConnectionMessage, Strings.NoConnectionTitle, "Retry", "Exit");
+                                    retry = await Alert.Display(Strings.NoConnectionMessage, Strings.NoConnectionTitle, "Retry", "Exit");
                                     continue;
                                 }
                             }
-                            while (bakeUpdate == true);
+                            while (retry == true);
                         }
                     }
                 }
