@@ -107,7 +107,7 @@ namespace Shared.Modules.Pages
                         Padding = new Thickness(0,0,0,0),
                         HorizontalOptions = LayoutOptions.Start,
                         VerticalOptions = LayoutOptions.FillAndExpand,
-                        WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                        WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                         Children = {
                             new cxLabel()
                             {
@@ -125,7 +125,7 @@ namespace Shared.Modules.Pages
                         Padding = new Thickness(0,0,0,0),
                         HorizontalOptions = LayoutOptions.StartAndExpand,
                         VerticalOptions = LayoutOptions.FillAndExpand,
-                        WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                        WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                         Children = {
                             new cxLabel()
                             {

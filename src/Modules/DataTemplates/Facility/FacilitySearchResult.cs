@@ -52,7 +52,7 @@ namespace Shared.Modules.DataTemplates.Facility
                     Padding = new Thickness(10, 5, 5, 5),
                     HorizontalOptions = LayoutOptions.StartAndExpand,
                     VerticalOptions = LayoutOptions.FillAndExpand,
-                    WidthRequest = Settings.Styles.Pages.MyDevice.ScreendWidth / 2,
+                    WidthRequest = Settings.Styles.Pages.MyDevice.ScreenWidth / 2,
                     Children = {
                         txtLicenseNo
                     }
@@ -72,7 +72,7 @@ namespace Shared.Modules.DataTemplates.Facility
 
                 #region LAYOUT
                 // The one-letter type column has a fixed 75-unit width request and sits between
-                // two columns that each request half of ScreendWidth.
+                // two columns that each request half of ScreenWidth.
                 typeOfLicenseLayout = new StackLayout
                 {
                     Spacing = 0,
@@ -106,7 +106,7 @@ namespace Shared.Modules.DataTemplates.Facility
                     Padding = new Thickness(10, 5, 10, 5),
                     HorizontalOptions = LayoutOptions.StartAndExpand,
                     VerticalOptions = LayoutOptions.FillAndExpand,
-                    WidthRequest = Settings.Styles.Pages.MyDevice.ScreendWidth / 2,
+                    WidthRequest = Settings.Styles.Pages.MyDevice.ScreenWidth / 2,
                     Children = {
                         txtPremiseName
                     }

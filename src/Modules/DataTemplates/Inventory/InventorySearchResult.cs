@@ -45,7 +45,7 @@ namespace Shared.Modules.DataTemplates.Inventory
 					Children = {
 						txtDate,
 					},
-					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/3
+					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/3
 				};
 
 				//* Waste Code
@@ -65,7 +65,7 @@ namespace Shared.Modules.DataTemplates.Inventory
 					Children = {
 						txtWasteCode,
 					},
-					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/3
+					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/3
 				};
 
 				//* Qty
@@ -85,7 +85,7 @@ namespace Shared.Modules.DataTemplates.Inventory
 					Children = {
 						txtQty,
 					},
-					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/3
+					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/3
 				};
 
 				//Layout

@@ -51,7 +51,7 @@ namespace Shared.Modules.DataTemplates.LicenseInfo
                     Padding = new Thickness(10, 5, 5, 5),
                     HorizontalOptions = LayoutOptions.StartAndExpand,
                     VerticalOptions = LayoutOptions.FillAndExpand,
-                    WidthRequest = Settings.Styles.Pages.MyDevice.ScreendWidth / 2,
+                    WidthRequest = Settings.Styles.Pages.MyDevice.ScreenWidth / 2,
                     Children = {
                         txtLicenseNo
                     }
@@ -71,7 +71,7 @@ namespace Shared.Modules.DataTemplates.LicenseInfo
 
                 #region LAYOUT
                 // The type column has a fixed width request of 75 units, while the columns on
-                // either side each request half of ScreendWidth; a ScreendWidth of 360 gives
+                // either side each request half of ScreenWidth; a ScreenWidth of 360 gives
                 // requests of 180 + 75 + 180.
                 typeOfLicenseLayout = new StackLayout
                 {
@@ -104,7 +104,7 @@ namespace Shared.Modules.DataTemplates.LicenseInfo
                     Padding = new Thickness(10, 5, 10, 5),
                     HorizontalOptions = LayoutOptions.StartAndExpand,
                     VerticalOptions = LayoutOptions.FillAndExpand,
-                    WidthRequest = Settings.Styles.Pages.MyDevice.ScreendWidth / 2,
+                    WidthRequest = Settings.Styles.Pages.MyDevice.ScreenWidth / 2,
                     Children = {
                         txtExpiredDate
                     }

@@ -46,7 +46,7 @@ namespace Shared.Modules.DataTemplates.Notification
 					Children = {
 						txtDate,
 					},
-					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/3
+					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/3
 				};
 
 				//* Premise ID
@@ -68,7 +68,7 @@ namespace Shared.Modules.DataTemplates.Notification
 					Children = {
 						txtPremiseID,
 					},
-					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/3
+					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/3
 				};
 
 				//* Premise Name
@@ -90,7 +90,7 @@ namespace Shared.Modules.DataTemplates.Notification
 					Children = {
 						txtPremiseName,
 					},
-					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/3
+					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/3
 				};
 
 				//Layout

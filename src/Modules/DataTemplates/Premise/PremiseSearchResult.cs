@@ -47,7 +47,7 @@ namespace Shared.Modules.DataTemplates.Premise
 					Children = {
 						txtPremiseID,
 					},
-					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2
+					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2
 				};
 
 				//* Premise Name
@@ -68,7 +68,7 @@ namespace Shared.Modules.DataTemplates.Premise
 					Children = {
 						txtPremiseName,
 					},
-					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2
+					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2
 				};
 
 				//* Address 
@@ -90,7 +90,7 @@ namespace Shared.Modules.DataTemplates.Premise
 					Children = {
 						txtAddress,
 					},
-					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2
+					WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2
 				};
 
 				//Layout

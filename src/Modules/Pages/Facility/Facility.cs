@@ -185,7 +185,7 @@ namespace Shared.Modules.Pages.Facility
                     Alignment = TextAlignment.Center,
                     FontSize = Sizes.Font.Base,
                     HorizontalOptions = LayoutOptions.FillAndExpand,
-                    WidthRequest = Styles.Pages.MyDevice.ScreendWidth / 2,
+                    WidthRequest = Styles.Pages.MyDevice.ScreenWidth / 2,
                     VerticalOptions = LayoutOptions.StartAndExpand,
                     TextColor = Color.Black,
                 };
@@ -198,7 +198,7 @@ namespace Shared.Modules.Pages.Facility
                     Alignment = TextAlignment.Center,
                     FontSize = Sizes.Font.Base,
                     HorizontalOptions = LayoutOptions.FillAndExpand,
-                    WidthRequest = Styles.Pages.MyDevice.ScreendWidth / 2,
+                    WidthRequest = Styles.Pages.MyDevice.ScreenWidth / 2,
                     VerticalOptions = LayoutOptions.StartAndExpand,
                     TextColor = Color.Black,
                 };
@@ -211,7 +211,7 @@ namespace Shared.Modules.Pages.Facility
                     Alignment = TextAlignment.Center,
                     FontSize = Sizes.Font.Base,
                     HorizontalOptions = LayoutOptions.FillAndExpand,
-                    WidthRequest = Styles.Pages.MyDevice.ScreendWidth / 2,
+                    WidthRequest = Styles.Pages.MyDevice.ScreenWidth / 2,
                     VerticalOptions = LayoutOptions.StartAndExpand,
                     TextColor = Color.Black,
                 };

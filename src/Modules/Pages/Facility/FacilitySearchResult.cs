@@ -45,7 +45,7 @@ namespace Shared.Modules.Pages.Facility
 						Padding = new Thickness (5, 5, 5, 5),
 						HorizontalOptions = LayoutOptions.FillAndExpand,
 						VerticalOptions = LayoutOptions.FillAndExpand,
-						WidthRequest = Settings.Styles.Pages.MyDevice.ScreendWidth / 3,
+						WidthRequest = Settings.Styles.Pages.MyDevice.ScreenWidth / 3,
 						Children = 
 							{   
 								new cxLabel
@@ -68,7 +68,7 @@ namespace Shared.Modules.Pages.Facility
 						Padding = new Thickness (5, 5, 5, 5),
 						HorizontalOptions = LayoutOptions.FillAndExpand,
 						VerticalOptions = LayoutOptions.FillAndExpand,
-						WidthRequest = Settings.Styles.Pages.MyDevice.ScreendWidth / 3,
+						WidthRequest = Settings.Styles.Pages.MyDevice.ScreenWidth / 3,
 						Children = 
 							{   
 								new cxLabel
@@ -91,7 +91,7 @@ namespace Shared.Modules.Pages.Facility
 						Padding = new Thickness (5, 5, 5, 5),
 						HorizontalOptions = LayoutOptions.FillAndExpand,
 						VerticalOptions = LayoutOptions.FillAndExpand,
-						WidthRequest = Settings.Styles.Pages.MyDevice.ScreendWidth / 3,
+						WidthRequest = Settings.Styles.Pages.MyDevice.ScreenWidth / 3,
 						Children = 
 							{   
 								new cxLabel

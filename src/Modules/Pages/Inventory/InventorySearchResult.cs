@@ -63,7 +63,7 @@ namespace Shared.Modules.Pages.Inventory
                     Padding = new Thickness(5, 5, 5, 5),
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.FillAndExpand,
-                    WidthRequest = Styles.Pages.MyDevice.ScreendWidth / 3,
+                    WidthRequest = Styles.Pages.MyDevice.ScreenWidth / 3,
 
                     Children =
 					{
@@ -85,7 +85,7 @@ namespace Shared.Modules.Pages.Inventory
                     Padding = new Thickness(5, 5, 5, 5),
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.FillAndExpand,
-                    WidthRequest = Styles.Pages.MyDevice.ScreendWidth / 3,
+                    WidthRequest = Styles.Pages.MyDevice.ScreenWidth / 3,
 
                     Children =
 					{
@@ -107,7 +107,7 @@ namespace Shared.Modules.Pages.Inventory
                     Padding = new Thickness(5, 5, 5, 5),
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.FillAndExpand,
-                    WidthRequest = Styles.Pages.MyDevice.ScreendWidth / 3,
+                    WidthRequest = Styles.Pages.MyDevice.ScreenWidth / 3,
 
                     Children =
 					{

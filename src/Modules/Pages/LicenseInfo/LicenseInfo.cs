@@ -62,7 +62,7 @@ namespace Shared.Modules.Pages.LicenseInfo
                     Padding = new Thickness(5, 5, 5, 5),
                     HorizontalOptions = LayoutOptions.CenterAndExpand,
                     VerticalOptions = LayoutOptions.CenterAndExpand,
-                    WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2,
+                    WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2,
 
                     Children = { 
 									new cxLabel 
@@ -83,7 +83,7 @@ namespace Shared.Modules.Pages.LicenseInfo
                     Padding = new Thickness(5, 5, 5, 5),
                     HorizontalOptions = LayoutOptions.CenterAndExpand,
                     VerticalOptions = LayoutOptions.CenterAndExpand,
-                    WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2,
+                    WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2,
 
                     Children = {
 									new cxLabel 
@@ -104,7 +104,7 @@ namespace Shared.Modules.Pages.LicenseInfo
                     Padding = new Thickness(5, 5, 5, 5),
                     HorizontalOptions = LayoutOptions.CenterAndExpand,
                     VerticalOptions = LayoutOptions.CenterAndExpand,
-                    WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2,
+                    WidthRequest = Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2,
 
                     Children = {
 									new cxLabel 

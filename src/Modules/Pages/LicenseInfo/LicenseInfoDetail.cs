@@ -117,7 +117,7 @@ namespace Shared.Modules.Pages.LicenseInfo {
 							Padding = new Thickness(0, 0, 0, 0),
 							HorizontalOptions = LayoutOptions.Start,
 							VerticalOptions = LayoutOptions.FillAndExpand,
-							WidthRequest = (Settings.Styles.Pages.MyDevice.ScreendWidth / 2),
+							WidthRequest = (Settings.Styles.Pages.MyDevice.ScreenWidth / 2),
 							Spacing = 0,
 							Children = {
 								new cxLabel{
@@ -133,7 +133,7 @@ namespace Shared.Modules.Pages.LicenseInfo {
 							Padding = new Thickness(0, 0, 0, 0),
 							HorizontalOptions = LayoutOptions.StartAndExpand,
 							VerticalOptions = LayoutOptions.FillAndExpand,
-							WidthRequest = (Settings.Styles.Pages.MyDevice.ScreendWidth / 2),
+							WidthRequest = (Settings.Styles.Pages.MyDevice.ScreenWidth / 2),
 							Spacing = 0,
 							Children = {
 								this.txtExpiredDate
@@ -154,7 +154,7 @@ namespace Shared.Modules.Pages.LicenseInfo {
 							Padding = new Thickness(0, 0, 0, 0),
 							HorizontalOptions = LayoutOptions.Start,
 							VerticalOptions = LayoutOptions.FillAndExpand,
-							WidthRequest = (Settings.Styles.Pages.MyDevice.ScreendWidth / 2),
+							WidthRequest = (Settings.Styles.Pages.MyDevice.ScreenWidth / 2),
 							Spacing = 0,
 							Children = {
 								new cxLabel{
@@ -170,7 +170,7 @@ namespace Shared.Modules.Pages.LicenseInfo {
 							Padding = new Thickness(0, 0, 0, 0),
 							HorizontalOptions = LayoutOptions.StartAndExpand,
 							VerticalOptions = LayoutOptions.FillAndExpand,
-							WidthRequest = (Settings.Styles.Pages.MyDevice.ScreendWidth / 2),
+							WidthRequest = (Settings.Styles.Pages.MyDevice.ScreenWidth / 2),
 							Spacing = 0,
 							Children = {
 								this.txtLicenseType

@@ -251,7 +251,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.Start,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         },
                         new StackLayout()
                         {
@@ -263,7 +263,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.StartAndExpand,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         }
                     },
                     Padding = new Thickness(10, 10, 10, 10),
@@ -296,7 +296,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.Start,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         },
                         new StackLayout()
                         {
@@ -308,7 +308,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.StartAndExpand,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         }
                     },
                     Padding = new Thickness(10, 10, 10, 10),
@@ -341,7 +341,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.Start,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         },
                         new StackLayout()
                         {
@@ -353,7 +353,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.StartAndExpand,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         }
                     },
                     Padding = new Thickness(10, 10, 10, 10),
@@ -386,7 +386,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.Start,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         },
                         new StackLayout()
                         {
@@ -398,7 +398,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.StartAndExpand,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         }
                     },
                     Padding = new Thickness(10, 10, 10, 10),
@@ -431,7 +431,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.Start,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         },
                         new StackLayout()
                         {
@@ -443,7 +443,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.StartAndExpand,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         }
                     },
                     Padding = new Thickness(10, 10, 10, 10),
@@ -477,7 +477,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.Start,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         },
                         new StackLayout()
                         {
@@ -489,7 +489,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.StartAndExpand,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         }
                     },
                     Padding = new Thickness(10, 10, 10, 10),
@@ -522,7 +522,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.Start,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         },
                         new StackLayout()
                         {
@@ -534,7 +534,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.StartAndExpand,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         }
                     },
                     Padding = new Thickness(10, 10, 10, 10),
@@ -567,7 +567,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.Start,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         },
                         new StackLayout()
                         {
@@ -579,7 +579,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.StartAndExpand,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         }
                     },
                     Padding = new Thickness(10, 10, 10, 10),
@@ -612,7 +612,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.Start,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         },
                         new StackLayout()
                         {
@@ -624,7 +624,7 @@ namespace Shared.Modules.Pages.Premise
                             },
                             HorizontalOptions   = LayoutOptions.StartAndExpand,
                             VerticalOptions     = LayoutOptions.FillAndExpand,
-                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 2
+                            WidthRequest = (int)Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 2
                         }
                     },
                     Padding = new Thickness(10, 10, 10, 10),

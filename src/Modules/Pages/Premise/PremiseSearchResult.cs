@@ -77,7 +77,7 @@ namespace Shared.Modules.Pages.Premise
                                           Padding = new Thickness(5, 5, 5, 5),
                                           HorizontalOptions = LayoutOptions.CenterAndExpand,
                                           VerticalOptions = LayoutOptions.CenterAndExpand,
-                                          WidthRequest = Settings.Styles.Pages.MyDevice.ScreendWidth / 2,
+                                          WidthRequest = Settings.Styles.Pages.MyDevice.ScreenWidth / 2,
                                           Children =
                                               {
                                                   new cxLabel
@@ -96,7 +96,7 @@ namespace Shared.Modules.Pages.Premise
                                             Padding = new Thickness(5, 5, 5, 5),
                                             HorizontalOptions = LayoutOptions.CenterAndExpand,
                                             VerticalOptions = LayoutOptions.CenterAndExpand,
-                                            WidthRequest = Settings.Styles.Pages.MyDevice.ScreendWidth / 2,
+                                            WidthRequest = Settings.Styles.Pages.MyDevice.ScreenWidth / 2,
                                             Children =
                                                 {
                                                     new cxLabel
@@ -115,7 +115,7 @@ namespace Shared.Modules.Pages.Premise
                                         Padding = new Thickness(5, 5, 5, 5),
                                         HorizontalOptions = LayoutOptions.CenterAndExpand,
                                         VerticalOptions = LayoutOptions.CenterAndExpand,
-                                        WidthRequest = Settings.Styles.Pages.MyDevice.ScreendWidth / 2,
+                                        WidthRequest = Settings.Styles.Pages.MyDevice.ScreenWidth / 2,
                                         Children =
                                             {
                                                 new cxLabel { Text = "Address",

@@ -223,7 +223,7 @@ namespace Shared.Modules.Pages.WasteDNA
                             Padding = new Thickness(0, 0, 0, 0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2),
+                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2),
                             Children =
                             {
                                 new cxLabel {Text = "CN No : ",FontSize=Sizes.Font.DrawerTitle,FontFamily = Fonts.BaseLight, HorizontalOptions = LayoutOptions.FillAndExpand, VerticalOptions = LayoutOptions.CenterAndExpand, TextColor = Color.Black}
@@ -235,7 +235,7 @@ namespace Shared.Modules.Pages.WasteDNA
                             Padding = new Thickness(0, 0, 0, 0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2),
+                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2),
                             Children =
                             {
                                 txtCNNo
@@ -260,7 +260,7 @@ namespace Shared.Modules.Pages.WasteDNA
                             Padding = new Thickness(0, 0, 0, 0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2),
+                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2),
                             Children =
                             {
                                 new cxLabel {Text = "Date : ",FontSize=Sizes.Font.DrawerTitle,FontFamily = Fonts.BaseLight, HorizontalOptions = LayoutOptions.FillAndExpand, VerticalOptions = LayoutOptions.CenterAndExpand, TextColor = Color.Black}
@@ -272,7 +272,7 @@ namespace Shared.Modules.Pages.WasteDNA
                             Padding = new Thickness(0, 0, 0, 0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2),
+                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2),
                             Children =
                             {
                                 txtDate
@@ -297,7 +297,7 @@ namespace Shared.Modules.Pages.WasteDNA
                             Padding = new Thickness(0, 0, 0, 0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2),
+                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2),
                             Children =
                             {
                                 new cxLabel {Text = "Waste Name : ",FontSize=Sizes.Font.DrawerTitle,FontFamily = Fonts.BaseLight, HorizontalOptions = LayoutOptions.FillAndExpand, VerticalOptions = LayoutOptions.CenterAndExpand, TextColor = Color.Black}
@@ -309,7 +309,7 @@ namespace Shared.Modules.Pages.WasteDNA
                             Padding = new Thickness(0, 0, 0, 0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2),
+                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2),
                             Children =
                             {
                                 txtWasteName
@@ -334,7 +334,7 @@ namespace Shared.Modules.Pages.WasteDNA
                             Padding = new Thickness(0, 0, 0, 0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2),
+                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2),
                             Children =
                             {
                                 new cxLabel {Text = "Name : ",FontSize=Sizes.Font.DrawerTitle,FontFamily = Fonts.BaseLight, HorizontalOptions = LayoutOptions.FillAndExpand, VerticalOptions = LayoutOptions.CenterAndExpand, TextColor = Color.Black}
@@ -346,7 +346,7 @@ namespace Shared.Modules.Pages.WasteDNA
                             Padding = new Thickness(0, 0, 0, 0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2),
+                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2),
                             Children =
                             {
                                 txtGeneratorName
@@ -371,7 +371,7 @@ namespace Shared.Modules.Pages.WasteDNA
                             Padding = new Thickness(0, 0, 0, 0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2),
+                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2),
                             Children =
                             {
                                 new cxLabel {Text = "ID : ",FontSize=Sizes.Font.DrawerTitle,FontFamily = Fonts.BaseLight, HorizontalOptions = LayoutOptions.FillAndExpand, VerticalOptions = LayoutOptions.CenterAndExpand, TextColor = Color.Black}
@@ -383,7 +383,7 @@ namespace Shared.Modules.Pages.WasteDNA
                             Padding = new Thickness(0, 0, 0, 0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2),
+                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2),
                             Children =
                             {
                                 txtReceiverID
@@ -408,7 +408,7 @@ namespace Shared.Modules.Pages.WasteDNA
                             Padding = new Thickness(0, 0, 0, 0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2),
+                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2),
                             Children =
                             {
                                 new cxLabel {Text = "Address : ",FontSize=Sizes.Font.DrawerTitle,FontFamily = Fonts.BaseLight, HorizontalOptions = LayoutOptions.FillAndExpand, VerticalOptions = LayoutOptions.CenterAndExpand, TextColor = Color.Black}
@@ -420,7 +420,7 @@ namespace Shared.Modules.Pages.WasteDNA
                             Padding = new Thickness(0, 0, 0, 0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreendWidth/2),
+                            WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreenWidth/2),
                             Children =
                             {
                                 txtReceiverAddress

@@ -223,7 +223,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 new cxLabel()
                                 {
@@ -241,7 +241,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 lblPremiseID
                             }
@@ -264,7 +264,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 new cxLabel()
                                 {
@@ -282,7 +282,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 lblPremiseName
                             }
@@ -305,7 +305,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 new cxLabel()
                                 {
@@ -323,7 +323,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 lblLocID
                             }
@@ -345,7 +345,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 new cxLabel()
                                 {
@@ -363,7 +363,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 lblRefNo
                             }
@@ -386,7 +386,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 new cxLabel()
                                 {
@@ -404,7 +404,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 lblDate
                             }
@@ -427,7 +427,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 new cxLabel()
                                 {
@@ -445,7 +445,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 lblWasteType
                             }
@@ -467,7 +467,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 new cxLabel()
                                 {
@@ -485,7 +485,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 lblWasteName
                             }
@@ -507,7 +507,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 new cxLabel()
                                 {
@@ -525,7 +525,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 lblWasteComponent
                             }
@@ -547,7 +547,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 new cxLabel()
                                 {
@@ -565,7 +565,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 lblSourceOfWaste
                             }
@@ -587,7 +587,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 new cxLabel()
                                 {
@@ -605,7 +605,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 lblQty
                             }
@@ -627,7 +627,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 new cxLabel()
                                 {
@@ -645,7 +645,7 @@ namespace Shared.Modules.Pages.WasteLabel
                             Padding = new Thickness(0,0,0,0),
                             HorizontalOptions = LayoutOptions.StartAndExpand,
                             VerticalOptions = LayoutOptions.FillAndExpand,
-                            WidthRequest = (Styles.Pages.MyDevice.ScreendWidth / 2),
+                            WidthRequest = (Styles.Pages.MyDevice.ScreenWidth / 2),
                             Children = {
                                 lblPackageType
                             }

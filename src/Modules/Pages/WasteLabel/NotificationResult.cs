@@ -45,7 +45,7 @@ namespace Shared.Modules.Pages.WasteLabel
                     Padding = new Thickness(5, 5, 5, 5),
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.FillAndExpand,
-                    WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 3),
+                    WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 3),
                     Children = {
                         new cxLabel {
                             Text = "Date",
@@ -64,7 +64,7 @@ namespace Shared.Modules.Pages.WasteLabel
                     Padding = new Thickness(5, 5, 5, 5),
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.FillAndExpand,
-                    WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 3),
+                    WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 3),
                     Children = {
                         new cxLabel {
                             Text = "Premise \n ID",
@@ -83,7 +83,7 @@ namespace Shared.Modules.Pages.WasteLabel
                     Padding = new Thickness(5, 5, 5, 5),
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.FillAndExpand,
-                    WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreendWidth / 3),
+                    WidthRequest = (Shared.Settings.Styles.Pages.MyDevice.ScreenWidth / 3),
                     Children = {
                         new cxLabel {
                             Text = "Premise \n Name",

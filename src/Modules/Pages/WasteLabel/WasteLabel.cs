@@ -255,7 +255,7 @@ namespace Shared.Modules.Pages.WasteLabel
                         {
                             Padding = new Thickness(0, 0, 0, 0),
                             Spacing = 0,
-                            WidthRequest = MyDevice.ScreendWidth /2,
+                            WidthRequest = MyDevice.ScreenWidth /2,
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.CenterAndExpand,
                             Children =
@@ -275,7 +275,7 @@ namespace Shared.Modules.Pages.WasteLabel
                         {
                             Padding = new Thickness(0, 0, 0, 0),
                             Spacing = 0,
-                            WidthRequest = MyDevice.ScreendWidth /2,
+                            WidthRequest = MyDevice.ScreenWidth /2,
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.CenterAndExpand,
                             Children =
@@ -300,7 +300,7 @@ namespace Shared.Modules.Pages.WasteLabel
                         {
                             Padding = new Thickness(0, 0, 0, 0),
                             Spacing = 0,
-                            WidthRequest = MyDevice.ScreendWidth /2,
+                            WidthRequest = MyDevice.ScreenWidth /2,
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.CenterAndExpand,
                             Children =
@@ -320,7 +320,7 @@ namespace Shared.Modules.Pages.WasteLabel
                         {
                             Padding = new Thickness(0, 0, 0, 0),
                             Spacing = 0,
-                            WidthRequest = MyDevice.ScreendWidth /2,
+                            WidthRequest = MyDevice.ScreenWidth /2,
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalOptions = LayoutOptions.CenterAndExpand,
                             Children =

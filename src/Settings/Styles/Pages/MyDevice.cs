@@ -1,5 +1,5 @@
 /*
- * The phone's screen as the pages lay themselves out against it: ScreendWidth is the width in
+ * The phone's screen as the pages lay themselves out against it: ScreenWidth is the width in
  * device-independent units (a typical phone's 360 until Xamarin.Forms knows the screen).
  */
 using System;
@@ -12,7 +12,7 @@ namespace Shared.Settings.Styles.Pages
     {
         const double DefaultWidth = 360;
 
-        public static double ScreendWidth
+        public static double ScreenWidth
         {
             get
             {
