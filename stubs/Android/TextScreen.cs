@@ -1,4 +1,4 @@
-// Stand-in for the phone's display and touch screen: the text screen of GUIDE.md, for the Phone exe
+// Stand-in for the phone's display and touch screen: the text screen of README.md, for the Phone exe
 // and for in-process tests. One app runs at a time; Start again after the last one ended or stopped.
 //
 //   TextScreen.Start(Assembly app)  starts the app: its activity marked [Activity(MainLauncher = true)]
