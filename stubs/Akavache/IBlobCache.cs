@@ -1,4 +1,4 @@
-// Stand-in for Akavache's IBlobCache: a store of byte blobs by key, each call an observable.
+// Stand-in for Akavache's IBlobCache and ISecureBlobCache: a store of byte blobs by key, each call an observable.
 using System;
 using System.Reactive;
 
@@ -15,10 +15,7 @@ namespace Akavache
         /// <summary>Removes the blob under the key, if any.</summary>
         IObservable<Unit> Invalidate(string key);
     }
-}
 
-namespace Akavache
-{
     /// <summary>A blob cache that keeps its blobs encrypted.</summary>
     public interface ISecureBlobCache : IBlobCache
     {
